@@ -1,0 +1,7 @@
+using SyviDor.Remote.Client.Services.Messengers;
+
+namespace SyviDor.Remote.Client;
+
+public record AppStartupFinishedMessage
+{
+}

@@ -1,0 +1,9 @@
+namespace SyviDor.Remote.Client;
+
+public class ErrorMessageException : Exception
+{
+    public ErrorMessageException(string message, Exception? innerException = null)
+        : base(message, innerException)
+    {
+    }
+}

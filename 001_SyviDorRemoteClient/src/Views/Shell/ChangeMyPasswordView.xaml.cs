@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace SyviDor.Remote.Client.Views.Shell;
+
+public partial class ChangeMyPasswordView
+{
+}

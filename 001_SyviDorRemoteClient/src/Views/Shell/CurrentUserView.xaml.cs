@@ -1,0 +1,7 @@
+using DevExpress.Xpf.Editors.Settings;
+
+namespace SyviDor.Remote.Client.Views.Shell;
+
+public partial class CurrentUserView
+{
+}

@@ -1,0 +1,12 @@
+/*
+ * Code-behind for the open-source software view that only loads its XAML.
+ */
+namespace SyviDor.Remote.Client.Views.Shell;
+
+public partial class OpenSourceSoftwareView : UserControl
+{
+    public OpenSourceSoftwareView()
+    {
+        InitializeComponent();
+    }
+}

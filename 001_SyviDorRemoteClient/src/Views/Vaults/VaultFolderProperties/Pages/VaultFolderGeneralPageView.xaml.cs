@@ -1,0 +1,14 @@
+/*
+ * A plain UserControl for the general page, whose constructor does nothing.
+ */
+using System.Windows.Controls;
+
+namespace SyviDor.Remote.Client.Views.Vaults.VaultFolderProperties.Pages
+{
+    public class VaultFolderGeneralPageView : UserControl
+    {
+        public VaultFolderGeneralPageView()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages;
+
+public partial class AdditionalAppPageView : UserControl
+{
+
+}

@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages;
+
+public partial class VaultItemGeneralPageView : UserControl
+{
+}

@@ -1,0 +1,68 @@
+using Microsoft.AspNetCore.Routing;
+
+namespace Internal.Generated.WolverineHandlers
+{
+    // START: POST_api_employees_id_actions_change_password
+    [System.CodeDom.Compiler.GeneratedCode("JasperFx", "1.0.0")]
+    public sealed class POST_api_employees_id_actions_change_password : Wolverine.Http.HttpHandler
+    {
+        private readonly Wolverine.Http.WolverineHttpOptions _wolverineHttpOptions;
+        private readonly Wolverine.Marten.Publishing.OutboxedSessionFactory _outboxedSessionFactory;
+        private readonly Wolverine.Runtime.IWolverineRuntime _wolverineRuntime;
+        private readonly SyviDor.Remote.Server.Services.IPasswordHasher _passwordHasher;
+        private readonly Microsoft.Extensions.Options.IOptionsMonitor<SyviDor.Remote.Server.Options.ApplicationOptions> _optionsMonitor;
+
+        public POST_api_employees_id_actions_change_password(Wolverine.Http.WolverineHttpOptions wolverineHttpOptions, Wolverine.Marten.Publishing.OutboxedSessionFactory outboxedSessionFactory, Wolverine.Runtime.IWolverineRuntime wolverineRuntime, SyviDor.Remote.Server.Services.IPasswordHasher passwordHasher, Microsoft.Extensions.Options.IOptionsMonitor<SyviDor.Remote.Server.Options.ApplicationOptions> optionsMonitor) : base(wolverineHttpOptions)
+        {
+            _wolverineHttpOptions = wolverineHttpOptions;
+            _outboxedSessionFactory = outboxedSessionFactory;
+            _wolverineRuntime = wolverineRuntime;
+            _passwordHasher = passwordHasher;
+            _optionsMonitor = optionsMonitor;
+        }
+
+
+
+        public override async System.Threading.Tasks.Task Handle(Microsoft.AspNetCore.Http.HttpContext httpContext)
+        {
+            var messageContext = new Wolverine.Runtime.MessageContext(_wolverineRuntime);
+            await using var documentSession = _outboxedSessionFactory.OpenSession(messageContext);
+            SyviDor.Remote.Server.Api.UserAgentVersionMiddleware.Before(httpContext, _optionsMonitor);
+
+            // Reading the request body via JsonDocument.ParseValueAsync()
+            var (request, jsonContinue) = await ReadJsonAsync<SyviDor.Remote.Server.Api.Employees.Endpoints.Actions.ChangePassword>(httpContext);
+            if (jsonContinue == Wolverine.HandlerContinuation.Stop) return;
+
+            // Request is needed by Wolverine.HTTP middleware
+            // Only try to eval this when actually necessary
+            string id = (string)httpContext.GetRouteValue("Id");
+            if (id == null)
+            {
+                httpContext.Response.StatusCode = 404;
+                return;
+            }
+
+            var employee = await documentSession.LoadAsync<SyviDor.Remote.Server.Api.Employees.Entities.Employee>(id, httpContext.RequestAborted).ConfigureAwait(false);
+            if (employee == null)
+            {
+                httpContext.Response.StatusCode = 404;
+                return;
+            }
+
+            SyviDor.Remote.Server.Api.Employees.Endpoints.Actions.ChangePasswordEndpoint.Post(request, employee, _passwordHasher, documentSession);
+            await documentSession.SaveChangesAsync(httpContext.RequestAborted).ConfigureAwait(false);
+            await messageContext.FlushOutgoingMessagesAsync().ConfigureAwait(false);
+
+            // Wolverine automatically sets the status code to 204 for empty responses
+            var httpResponse = httpContext.Response;
+            if (httpResponse != null && !httpResponse.HasStarted && httpResponse.StatusCode == 200)
+                httpContext.Response.StatusCode = 204;
+
+        }
+
+    }
+
+    // END: POST_api_employees_id_actions_change_password
+    
+    
+}

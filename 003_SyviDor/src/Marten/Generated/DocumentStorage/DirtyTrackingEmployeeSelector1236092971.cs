@@ -1,0 +1,77 @@
+#pragma warning disable
+using SyviDor.Remote.Server.Api.Employees.Entities;
+using Marten;
+using Marten.Internal;
+using Marten.Internal.CodeGeneration;
+using Marten.Linq.Selectors;
+using Marten.Schema;
+using Marten.Schema.Identity;
+using Npgsql;
+using System;
+using System.Data.Common;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Marten.Generated.DocumentStorage
+{
+    // START: DirtyTrackingEmployeeSelector1236092971
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("JasperFx", "1.0.0")]
+    public sealed class DirtyTrackingEmployeeSelector1236092971 : Marten.Internal.CodeGeneration.DocumentSelectorWithDirtyChecking<SyviDor.Remote.Server.Api.Employees.Entities.Employee, string>, Marten.Linq.Selectors.ISelector<SyviDor.Remote.Server.Api.Employees.Entities.Employee>
+    {
+        private readonly IMartenSession _session;
+        private readonly Marten.Schema.DocumentMapping _mapping;
+
+        public DirtyTrackingEmployeeSelector1236092971(IMartenSession session, Marten.Schema.DocumentMapping mapping) : base(session, mapping)
+        {
+            _session = session;
+            _mapping = mapping;
+        }
+
+
+
+        public SyviDor.Remote.Server.Api.Employees.Entities.Employee Resolve(DbDataReader reader)
+        {
+            var id = reader.GetFieldValue<string>(0);
+            if (_identityMap.TryGetValue(id, out var existing)) return existing;
+ 
+            var document = _serializer.FromJson<SyviDor.Remote.Server.Api.Employees.Entities.Employee>(reader, 1);
+            var deleted = reader.GetFieldValue<bool>(2);
+            document.Deleted = deleted;
+            if (!reader.IsDBNull(3))
+            {
+                var deletedAt = reader.GetFieldValue<DateTimeOffset>(3);
+                document.DeletedAt = deletedAt;
+            }
+
+            _session.MarkAsDocumentLoaded(id, document);
+            _identityMap[id] = document;
+            StoreTracker(_session, document);
+            return document;
+        }
+
+        public async Task<SyviDor.Remote.Server.Api.Employees.Entities.Employee> ResolveAsync(DbDataReader reader, CancellationToken token)
+        {
+            var id = await reader.GetFieldValueAsync<string>(0,token);
+            if (_identityMap.TryGetValue(id, out var existing)) return existing;
+ 
+            var document = await _serializer.FromJsonAsync<SyviDor.Remote.Server.Api.Employees.Entities.Employee>(reader, 1, token).ConfigureAwait(false);
+            var deleted = await reader.GetFieldValueAsync<bool>(2, token);
+            document.Deleted = deleted;
+            if (!await reader.IsDBNullAsync(3, token).ConfigureAwait(false))
+            {
+                var deletedAt = await reader.GetFieldValueAsync<DateTimeOffset>(3, token).ConfigureAwait(false);
+                document.DeletedAt = deletedAt;
+            }
+
+            _session.MarkAsDocumentLoaded(id, document);
+            _identityMap[id] = document;
+            StoreTracker(_session, document);
+            return document;
+        }
+
+    }
+
+    // END: DirtyTrackingEmployeeSelector1236092971
+    
+    
+}

@@ -1,0 +1,21 @@
+using Marten;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http.HttpResults;
+using Microsoft.AspNetCore.Mvc;
+using SyviDor.Remote.Server.Api.CredentialSources.Entities;
+using Wolverine.Http;
+using Wolverine.Http.Marten;
+
+namespace SyviDor.Remote.Server.Api.CredentialSources.Endpoints.Actions;
+
+public static class ListCredentialsEndpoint
+{
+    [ProducesResponseType<ProblemDetails>(StatusCodes.Status400BadRequest)]
+    [WolverineGet("/api/credentialsources/{id}/actions/list-credentials")]
+    [Authorize]
+    public static async Task<List<CredentialSourceFolder>> GetCredentialSourceCredentials([Document(Required = true)] CredentialSource credentialSource, IEnumerable<ICredentialLoader> credentialLoader, IDocumentSession documentSession, CancellationToken token)
+    {
+        var credential = credentialLoader.Single(f => f.CanHandle(credentialSource));
+        return await credential.GetCredentials(credentialSource, documentSession, token);
+    }
+}

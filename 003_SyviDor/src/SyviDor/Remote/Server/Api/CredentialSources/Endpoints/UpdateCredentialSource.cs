@@ -1,0 +1,5 @@
+using SyviDor.Shared.ClientServer.Api;
+
+namespace SyviDor.Remote.Server.Api.CredentialSources.Endpoints;
+
+public record UpdateCredentialSource(UpdateValue<string> NewName, UpdateValue<string> NewUrl);

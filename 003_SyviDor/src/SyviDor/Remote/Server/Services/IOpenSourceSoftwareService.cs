@@ -1,0 +1,6 @@
+namespace SyviDor.Remote.Server.Services;
+
+public interface IOpenSourceSoftwareService
+{
+	Task<List<Software>> GetSoftware();
+}
