@@ -8,7 +8,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using NLog.Extensions.Hosting;
 using NLog.Extensions.Logging;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
@@ -275,6 +274,6 @@ public partial class App
                 services.AddSingleton<IDesktopShortcutService, DesktopShortcutService>();
                 services.AddSingleton<IExportApiService, ExportApiService>();
             })
-            .UseNLog(new NLogProviderOptions { ReplaceLoggerFactory = true });
+            .ConfigureLogging(l => l.AddNLog(new NLogProviderOptions { ReplaceLoggerFactory = true }));
     }
 }

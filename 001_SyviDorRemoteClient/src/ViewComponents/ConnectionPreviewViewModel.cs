@@ -302,7 +302,7 @@ public class ConnectionPreviewViewModel : Common.Screen
         // filter. Folders and vaults get an empty sequence, which clears the list.
         var items = CurrentItem switch
         {
-            ItemTreeItemViewModel => (await _sessionLogApiService.GetSessionLogs(CurrentItem.Id, beginOn: null, page: 1, pageSize: 10)).Items,
+            ItemTreeItemViewModel => (await _sessionLogApiService.GetSessionLogs(CurrentItem.Id, employeeId: null, page: 1, pageSize: 10)).items,
             _ => []
         };
 

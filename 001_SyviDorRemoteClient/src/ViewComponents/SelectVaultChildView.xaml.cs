@@ -24,7 +24,7 @@ namespace SyviDor.Remote.Client.ViewComponents;
 /// <summary>
 /// SelectVaultChildView
 /// </summary>
-public class SelectVaultChildView : UserControl
+public partial class SelectVaultChildView : UserControl
 {
 	/// <summary>
 	/// Ordering is left entirely to VaultHelper.CustomSort on the two rows' view models, and

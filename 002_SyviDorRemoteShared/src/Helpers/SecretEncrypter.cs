@@ -40,11 +40,10 @@ namespace SyviDor.Remote.Shared.Helpers
         {
             using var aes = Aes.Create();
             // Byte arrays: (Int32 Key.Length)(Byte[] Key)(Int32 IV.Length)(Byte[] IV)(Byte[] Encrypted-Secret)
-            Span<byte> key = stackalloc byte[BitConverter.ToInt32(secret.AsSpan(0, 4))];
-            secret.AsSpan(4, key.Length).CopyTo(key);
+            // Slicing checks the stored lengths against the data, so a damaged secret throws instead of overflowing the stack.
+            var key = secret.AsSpan(4, BitConverter.ToInt32(secret.AsSpan(0, 4)));
             aes.Key = key.ToArray();
-            Span<byte> iv = stackalloc byte[BitConverter.ToInt32(secret.AsSpan(4 + key.Length, 4))];
-            secret.AsSpan(4 + key.Length + 4, iv.Length).CopyTo(iv);
+            var iv = secret.AsSpan(4 + key.Length + 4, BitConverter.ToInt32(secret.AsSpan(4 + key.Length, 4)));
             var returnValue = aes.DecryptCbc(secret.AsSpan(4 + key.Length + 4 + iv.Length), iv);
             return returnValue;
         }

@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
+using DataProtection;
 
 namespace SyviDor.Remote.Shared.Options;
 
@@ -19,7 +20,9 @@ public static class OptionsEncrypter
     private static byte[] EncryptInternal(byte[] value, string key)
     {
         var keyBytes = Encoding.UTF8.GetBytes(key);
-        var returnValue = ProtectedData.Protect(value, keyBytes, DataProtectionScope.CurrentUser);
+        var returnValue = OperatingSystem.IsWindows()
+            ? ProtectedData.Protect(value, keyBytes, DataProtectionScope.CurrentUser)
+            : UserProtectedData.Protect(value, keyBytes);
         return returnValue;
     }
 
@@ -47,7 +50,9 @@ public static class OptionsEncrypter
     private static byte[] DecryptInternal(byte[] value, string key)
     {
         var keyBytes = Encoding.UTF8.GetBytes(key);
-        var returnValue = ProtectedData.Unprotect(value, keyBytes, DataProtectionScope.CurrentUser);
+        var returnValue = OperatingSystem.IsWindows()
+            ? ProtectedData.Unprotect(value, keyBytes, DataProtectionScope.CurrentUser)
+            : UserProtectedData.Unprotect(value, keyBytes);
         return returnValue;
     }
 }

@@ -952,6 +952,10 @@ namespace SyviDor.Remote.Client.Resources.Localization
             get => GetResourceString(nameof(DownloadProgressView_BytesTransferred), null);
         }
 
+        public static string DownloadProgressView_CancelConfirmation_Message => GetResourceString(nameof(DownloadProgressView_CancelConfirmation_Message));
+
+        public static string DownloadProgressView_CancelConfirmation_Title => GetResourceString(nameof(DownloadProgressView_CancelConfirmation_Title));
+
         public static string DownloadProgressView_Title
         {
             get => GetResourceString(nameof(DownloadProgressView_Title), null);

@@ -13,6 +13,6 @@ namespace SyviDor.Remote.Client.Services.ApiClients;
 
 public interface IActionLogApiService
 {
-    Task<List<ActionLog>?> GetActionLogs(Action<ActionlogsRequestBuilder.ActionlogsRequestBuilderGetQueryParameters> query);
+    Task<List<ActionLog>?> GetActionLogs(Action<ActionlogsRequestBuilder.ActionlogsRequestBuilderGetQueryParameters> configureParams);
     Task<ActionLog> CreateActionLog(CreateActionLog data);
 }

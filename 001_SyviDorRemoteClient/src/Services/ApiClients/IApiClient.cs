@@ -8,7 +8,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
-using SyviDor.Remote.Client.Extensions.Kiota;
 using SyviDor.Remote.Client.Internal.Generated.Api;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Options;
@@ -33,15 +32,15 @@ public interface IApiClient
 
     Task<T> Execute<T>(Func<ApiRequestBuilder, Task<T>> action);
 
-    Task<(ConnectionStatus connectionStatus, CurrentUser currentUser)> CheckConnectionWithExternalLogin(string baseUrl);
+    Task<(ConnectionStatus connectionStatus, CurrentUser? currentUser)> CheckConnectionWithExternalLogin(string baseUrl);
 
-    Task<(ConnectionStatus connectionStatus, CurrentUser currentUser)> CheckConnectionAndCredentials(string baseUrl, string email, string password);
+    Task<(ConnectionStatus connectionStatus, CurrentUser? currentUser)> CheckConnectionAndCredentials(string baseUrl, string email, string password);
 
-    string BaseUrl { get; }
+    string? BaseUrl { get; }
 
-    CurrentUser CurrentUser { get; }
+    CurrentUser? CurrentUser { get; }
 
-    Task UpdateCredentials(string baseUrl, ConnectionStatus connectionStatus, CurrentUser currentUser);
+    Task UpdateCredentials(string baseUrl, ConnectionStatus connectionStatus, CurrentUser? currentUser);
 
     Task StartAutoReconnectLoop();
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.POCO;
 using DevExpress.Xpf.Core;
 using Microsoft.Extensions.Options;
 using SyviDor.Remote.Client.Options;

@@ -7,7 +7,6 @@
  * chosen in a save dialog, then calls OpenExplorerWithFile with its path.
  */
 using System.ComponentModel.DataAnnotations;
-using DevExpress.Export;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;

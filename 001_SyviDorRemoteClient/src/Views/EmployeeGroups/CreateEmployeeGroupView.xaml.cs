@@ -5,6 +5,6 @@ using System.Windows.Controls;
 
 namespace SyviDor.Remote.Client.Views.EmployeeGroups;
 
-public class CreateEmployeeGroupView : UserControl
+public partial class CreateEmployeeGroupView : UserControl
 {
 }

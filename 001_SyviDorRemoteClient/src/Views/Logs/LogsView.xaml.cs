@@ -1,4 +1,5 @@
 using SyviDor.Remote.Client.Services.Dialogs;
+using static SyviDor.Remote.Client.Services.Dialogs.DialogWindowAttribute;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -3,9 +3,9 @@
  * centred on its owner, cannot be minimized and cannot be resized below 800 by 600.
  */
 using SyviDor.Remote.Client.Services.Dialogs;
+using static SyviDor.Remote.Client.Services.Dialogs.DialogWindowAttribute;
 using System.Windows;
 using System.Windows.Controls;
-using SyviDor.Remote.Client.Core.Extensions;
 
 namespace SyviDor.Remote.Client.Views.OAuth;
 

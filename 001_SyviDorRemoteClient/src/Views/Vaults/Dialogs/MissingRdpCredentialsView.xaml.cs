@@ -5,4 +5,4 @@ using System.Windows.Controls;
 
 namespace SyviDor.Remote.Client.Views.Vaults.Dialogs;
 
-public class MissingRdpCredentialsView : UserControl;
+public partial class MissingRdpCredentialsView : UserControl;

@@ -31,8 +31,8 @@ public static class RdpHelper
     /// </summary>
     public static ResizeBehavior Convert(RdpResizeBehavior input) => input switch
     {
-        RdpResizeBehavior.ScrollBars => ResizeBehavior.ScrollBars,
-        RdpResizeBehavior.Stretch => ResizeBehavior.Stretch,
+        RdpResizeBehavior.ScrollBars => ResizeBehavior.Scrollbars,
+        RdpResizeBehavior.Stretch => ResizeBehavior.SmartSizing,
         RdpResizeBehavior.SmartReconnect => ResizeBehavior.SmartReconnect
     };
 

@@ -36,7 +36,7 @@ namespace Internal.Generated.WolverineHandlers
 
                 // Query
                 var raw_value = httpContext.Request.Query["from"];
-                var r_query_from_string = raw_value == null ? null : (string)raw_value;
+                var r_query_from_string = raw_value.Count == 0 ? null : (string)raw_value;
                 global::System.DateTimeOffset? query_from;
                 // Parsing uses the invariant culture, so "2024-03-01T00:00:00+02:00" reads the
                 // same on any server locale; a missing or unparsable value becomes null rather
@@ -54,7 +54,7 @@ namespace Internal.Generated.WolverineHandlers
 
                 // Query
                 var raw_value_1 = httpContext.Request.Query["to"];
-                var r_query_to_string = raw_value_1 == null ? null : (string)raw_value_1;
+                var r_query_to_string = raw_value_1.Count == 0 ? null : (string)raw_value_1;
                 global::System.DateTimeOffset? query_to;
                 if (r_query_to_string != null && global::System.DateTimeOffset.TryParse(r_query_to_string, global::System.Globalization.CultureInfo.InvariantCulture, out var postParsingResult_query_to))
                 {

@@ -2,7 +2,7 @@ using System;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using NLog.Extensions.Hosting;
+using NLog.Web;
 using NLog.Extensions.Logging;
 
 namespace SyviDor.Remote.Server;
@@ -27,7 +27,7 @@ public static class EmergencyLogger
             var hostBuilder = Host.CreateDefaultBuilder();
             // Replacing the logger factory makes the resolved ILoggerFactory write through NLog
             // instead of the default providers.
-            var options = new NLogProviderOptions { ReplaceLoggerFactory = true };
+            var options = new NLogAspNetCoreOptions { ReplaceLoggerFactory = true };
             using var host = hostBuilder.UseNLog(options).Build();
 
             var loggerFactory = host.Services.GetRequiredService<Microsoft.Extensions.Logging.ILoggerFactory>();

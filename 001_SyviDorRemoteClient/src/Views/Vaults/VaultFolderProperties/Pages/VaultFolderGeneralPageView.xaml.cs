@@ -5,7 +5,7 @@ using System.Windows.Controls;
 
 namespace SyviDor.Remote.Client.Views.Vaults.VaultFolderProperties.Pages
 {
-    public class VaultFolderGeneralPageView : UserControl
+    public partial class VaultFolderGeneralPageView : UserControl
     {
         public VaultFolderGeneralPageView()
         {

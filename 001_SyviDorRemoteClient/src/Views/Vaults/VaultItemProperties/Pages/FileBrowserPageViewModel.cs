@@ -7,7 +7,6 @@
  * the base save runs. Initialization must run before save; until it does, every property holds its
  * type's default and save would write those defaults.
  */
-using DevExpress.Mvvm.POCO;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;

@@ -5,7 +5,6 @@
  * number again and writes every field as an update flagged HasValue.
  */
 using System.Windows;
-using DevExpress.Mvvm.POCO;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;

@@ -273,7 +273,8 @@ public static class JsonSerializationCustomization
             if (property is not
                 {
                     Set: { } setter,
-                    AttributeProvider: PropertyInfo propertyInfo
+                    AttributeProvider: PropertyInfo propertyInfo,
+                    IsExtensionData: false
                 })
             {
                 continue;

@@ -25,7 +25,7 @@ public class MigrationsService(NpgsqlDataSource dataSource, ILogger<MigrationsSe
         // another resource name is ignored.
         UpgradeEngine upgrader = DeployChanges.To
             .PostgresqlDatabase(dataSource.ConnectionString)
-            .WithScriptsEmbeddedInAssembly(typeof(Common.Exceptions.SyviDorRemoteException).Assembly, s => s.StartsWith("SyviDor.Remote.Server.Database.Migrations.", StringComparison.OrdinalIgnoreCase))
+            .WithScriptsEmbeddedInAssembly(typeof(SyviDorRemoteException).Assembly, s => s.StartsWith("SyviDor.Remote.Server.Database.Migrations.", StringComparison.OrdinalIgnoreCase))
             .LogTo(new UpgradeLogger(logger))
             .WithVariablesDisabled()
             .Build();

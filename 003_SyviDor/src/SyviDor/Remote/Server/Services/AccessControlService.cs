@@ -2,28 +2,9 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using SyviDor.Remote.Server.Api;
-using SyviDor.Remote.Server.Api.GroupMetadata.Entities;
-using SyviDor.Remote.Server.Api.GroupMetadata.Services;
-using SyviDor.Remote.Server.Api.Groups.Entities;
-using SyviDor.Remote.Server.Api.Groups.Services;
-using SyviDor.Remote.Server.Api.PermissionFolders.Entities;
-using SyviDor.Remote.Server.Api.PermissionFolders.Services;
-using SyviDor.Remote.Server.Api.PermissionVaults.Entities;
-using SyviDor.Remote.Server.Api.PermissionVaults.Services;
-using SyviDor.Remote.Server.Api.RemoteClientCommands.Common;
-using SyviDor.Remote.Server.Api.RemoteClientCommands.Queries;
-using SyviDor.Remote.Server.Api.RemoteClients.Services;
-using SyviDor.Remote.Server.Api.Users.Entities;
-using SyviDor.Remote.Server.Api.Users.Services;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
-using SyviDor.Remote.Server.Api.VaultFolders.Services;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
-using SyviDor.Remote.Server.Api.VaultItems.Services;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
-using SyviDor.Remote.Server.Api.Vaults.Services;
-using SyviDor.Remote.Server.Contexts;
-using SyviDor.Remote.Server.Extensions;
-using SyviDor.Remote.Server.Infrastructure.Utils;
 
 namespace SyviDor.Remote.Server.Services;
 

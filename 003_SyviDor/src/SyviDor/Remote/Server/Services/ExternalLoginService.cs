@@ -5,7 +5,6 @@ using IdentityModel.OidcClient;
 using System.Collections.Concurrent;
 using SyviDor.Remote.Server.Options;
 using SyviDor.Remote.Server.Resources.Localization;
-using SyviDor.Remote.Server.Extensions;
 using SyviDor.Remote.Shared.Extensions;
 
 namespace SyviDor.Remote.Server.Services;

@@ -8,7 +8,6 @@ using Npgsql;
 
 using NpgsqlTypes;
 
-using SyviDor.Extensions.Ioc;
 using SyviDor.Remote.Server.Database;
 
 using Weasel.Core;

@@ -1,4 +1,3 @@
-using SyviDor.Remote.Server.Helpers;
 using SyviDor.Remote.Server.Api.ActionLogs.Entities;
 using SyviDor.Remote.Server.Api.EmployeeGroups.Entities;
 using SyviDor.Remote.Server.Api.Employees.Entities;

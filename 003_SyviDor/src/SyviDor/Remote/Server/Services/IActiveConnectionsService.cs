@@ -7,7 +7,7 @@ public interface IActiveConnectionsService
 {
 	ActiveConnectionsState Current { get; }
 
-	(ActiveConnectionsState, string) AddActiveConnection(string vaultItemId, string employeeId);
+	(ActiveConnectionsState State, string Id) AddActiveConnection(string vaultItemId, string employeeId);
 	ActiveConnectionsState AddHeartbeat(string id, string vaultItemId, string employeeId);
 	ActiveConnectionsState RemoveActiveConnection(string id);
 }

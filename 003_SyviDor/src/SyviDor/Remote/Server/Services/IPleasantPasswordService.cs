@@ -8,7 +8,7 @@ public interface IPleasantPasswordService
 	/// </summary>
 	Task<(string accessToken, DateTimeOffset tokenExpiration, string refreshToken)> FinishLogin(string url, string authorizeUrl, string redirectedUrl);
 
-	Task<(string accessToken, DateTimeOffset tokenExpiration, string refreshToken)> RefreshToken(string url, string refreshToken);
+	Task<(string AccessToken, DateTimeOffset Expires, string RefreshToken)> RefreshToken(string url, string refreshToken);
 
 	Task<PleasantPasswordFolder> GetFolders(string url, string accessToken);
 	Task<string> GetPassword(string url, string accessToken, Guid entryId, string comment);

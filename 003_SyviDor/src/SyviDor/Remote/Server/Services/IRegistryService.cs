@@ -6,7 +6,7 @@ namespace SyviDor.Remote.Server.Services;
 public interface IRegistryService
 {
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
-	T Read<T>(string registryValue, bool encrypted);
+	T? Read<T>(string registryValue, bool encrypted);
 	
 	[System.Runtime.Versioning.SupportedOSPlatform("windows")]
 	void Write<T>(T value, string registryValue, bool encrypted);

@@ -10,6 +10,8 @@ public class KeeperException : Exception
 {
     public string? ErrorMessage { get; }
 
+    public KeeperException(string? errorMessage) : base(GetExceptionMessage(errorMessage)) => ErrorMessage = errorMessage;
+
 
     /// <summary>
     /// With no parsed message, a generic localized text is used instead of the formatted one.

@@ -3,7 +3,6 @@ using System.Text.Json.Nodes;
 
 using Microsoft.Extensions.Caching.Memory;
 
-using SyviDor.Extensions.Ioc;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Shared.Extensions;
 

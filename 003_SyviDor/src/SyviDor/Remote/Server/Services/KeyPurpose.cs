@@ -14,5 +14,6 @@ public enum KeyPurpose
 	PleasantPasswordServerAccessToken,
 	PleasantPasswordServerRefreshToken,
 	Files,
-	KeeperConfig
+	KeeperConfig,
+	RegistryCredentials
 }

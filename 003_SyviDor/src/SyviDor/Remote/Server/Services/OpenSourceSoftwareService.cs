@@ -53,7 +53,7 @@ public class OpenSourceSoftwareService : IOpenSourceSoftwareService
             "MIT", "https://github.com/DbUp/DbUp/blob/main/license.txt"));
         software.Add(new Software("Marten", "https://martendb.io/", GetCurrentSoftwareVersion("Marten"),
             "MIT", "https://github.com/JasperFx/marten/blob/master/LICENSE"));
-        software.Add(new Software("Npgsql", "https://www.npgsql.org/", GetCurrentSoftwareVersion(""),
+        software.Add(new Software("Npgsql", "https://www.npgsql.org/", GetCurrentSoftwareVersion("Npgsql"),
             "PostgreSQL", "https://github.com/npgsql/npgsql/blob/main/LICENSE"));
         software.Add(new Software("Swashbuckle", "https://github.com/domaindrivendev/Swashbuckle.AspNetCore",
             GetCurrentSoftwareVersion("Swashbuckle.AspNetCore"),
@@ -120,7 +120,9 @@ public class OpenSourceSoftwareService : IOpenSourceSoftwareService
 
         void EnhanceSoftware(string name, string url, string licenseUrl, string? license = null)
         {
-            Software currentSoftware = software.Single(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
+            // Names of packages this build does not use (e.g. Keeper.SecretsManager) are skipped.
+            Software? currentSoftware = software.SingleOrDefault(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (currentSoftware is null) return;
             Software updatedSoftware = currentSoftware with { Url = url, LicenseUrl = licenseUrl };
 
             if (license != null)

@@ -31,6 +31,19 @@ public class PersistedCryptoService : IPersistedCryptoService
         return encryptedDataWithIv;
     }
 
+    public byte[]? Decrypt(byte[]? encryptedData, KeyPurpose purpose)
+    {
+        if (encryptedData == null)
+        {
+            return null;
+        }
+
+        int ivLength = BitConverter.ToInt32(encryptedData, 0);
+        using var aes = Aes.Create();
+        aes.Key = _encryptionKeysService.GetKey(purpose);
+        return aes.DecryptCbc(encryptedData.AsSpan(4 + ivLength), encryptedData.AsSpan(4, ivLength), PaddingMode.PKCS7);
+    }
+
     public string? Encrypt(string? plainText, KeyPurpose purpose)
     {
         if (plainText == null)

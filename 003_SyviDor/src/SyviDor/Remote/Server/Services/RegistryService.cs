@@ -14,7 +14,7 @@ public class RegistryService(
         $"SOFTWARE\\{applicationOptions.CurrentValue.CompanyName}\\{applicationOptions.CurrentValue.ApplicationName}";
 
     [System.Runtime.Versioning.SupportedOSPlatform("windows")]
-    T? IRegistryService.Read<T>(string registryValue, bool encrypted)
+    T? IRegistryService.Read<T>(string registryValue, bool encrypted) where T : default
     {
         using var key = Registry.LocalMachine.OpenSubKey(GetRegistryKey());
         var json = key?.GetValue(registryValue) as string;

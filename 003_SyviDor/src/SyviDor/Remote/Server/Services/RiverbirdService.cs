@@ -93,7 +93,7 @@ public class RiverbirdService(
                 CustomerSiteID: obj["CustomerSiteID"]?.GetValue<int>(),
                 CustomerSiteName: obj["CustomerSiteName"]?.GetValue<string>(),
                 DeviceClass: obj["DeviceClass"]?.GetValue<string>(),
-                DeviceGuid:
+                DeviceGUID:
                     Guid.TryParse(obj["DeviceGUID"]?.GetValue<string>(), out var deviceGuid)
                         ? deviceGuid
                         : null,

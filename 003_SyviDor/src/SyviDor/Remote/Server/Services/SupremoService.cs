@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Options;
+using SyviDor.Remote.Server.Options;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Shared.Helpers;
 using System.Net.Http.Json;
@@ -7,11 +9,13 @@ namespace SyviDor.Remote.Server.Services
 {
 	public class SupremoService : ISupremoService
 	{
-		private static readonly string s_apiKey = SecretEncrypter.Decrypt(Properties.Resources.SupremoApiKey);
+		private static readonly Lazy<string> s_apiKey = new(() => SecretEncrypter.Decrypt(Properties.Resources.SupremoApiKey));
 		private IHttpClientFactory httpClientFactory;
-		public SupremoService(IHttpClientFactory httpClientFactory)
+		private IOptionsMonitor<ApplicationOptions> applicationOptions;
+		public SupremoService(IHttpClientFactory httpClientFactory, IOptionsMonitor<ApplicationOptions> applicationOptions)
 		{
 			this.httpClientFactory = httpClientFactory;
+			this.applicationOptions = applicationOptions;
 		}
 		public async Task<string> ResolveSupremoOtp(string? password)
 		{
@@ -20,12 +24,12 @@ namespace SyviDor.Remote.Server.Services
 				return null;
 			}
 
-			var uri = "https://api.services.nanosystems.com/supremo/";
+			var uri = applicationOptions.CurrentValue.SupremoApiUrl;
 			var hash = BCrypt.Net.BCrypt.HashPassword(password, workFactor: 10, enhancedEntropy: false);
 			using (var client = httpClientFactory.CreateClient())
 			{
 				client.BaseAddress = new Uri(uri);
-				client.DefaultRequestHeaders.TryAddWithoutValidation("x-api-key", s_apiKey);
+				client.DefaultRequestHeaders.TryAddWithoutValidation("x-api-key", s_apiKey.Value);
 
 				var response = await client.PostAsJsonAsync("addPassphrase", new { passphrase = hash });
 				response.EnsureSuccessStatusCode();

@@ -24,7 +24,7 @@ public interface ICredentialLoader
         IDocumentSession documentSession, CancellationToken token);
 
     public Task<CredentialSourceCredential> GetCredential(CredentialSource credentialSource,
-        string externalId, IDocumentSession documentSession, CancellationToken token);
+        string externalId, IDocumentSession documentSession, CancellationToken token = default);
 
     /// <summary>
     /// Comment is passed through unchanged to the store-specific lookup and may be null.
@@ -36,7 +36,7 @@ public interface ICredentialLoader
         string externalId, string? comment, IDocumentSession documentSession, CancellationToken token);
 
     public Task<string?> GetDetails(CredentialSource credentialSource, string externalId,
-        IDocumentSession documentSession, CancellationToken token);
+        IDocumentSession documentSession, CancellationToken token = default);
 
     public Task<string?> GetTOTP(CredentialSource credentialSource, string externalId,
         IDocumentSession documentSession, CancellationToken token);

@@ -3,9 +3,12 @@ using Azure.Identity;
 using Marten;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
 using Microsoft.Graph;
+using Microsoft.Graph.Authentication;
 using Microsoft.Graph.Models;
 using SyviDor.Remote.Server.Api.Imports.Entities;
+using SyviDor.Remote.Server.Options;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Shared.Extensions;
@@ -118,6 +121,8 @@ public class Microsoft365Importer : Importer<ImportMicrosoft365>
     private async Task<GraphServiceClient> CreateGraphClient(ImportMicrosoft365 import, IFileService fileService)
     {
         TokenCredential credential;
+        var graphOptions = _serviceProvider.GetRequiredService<IOptions<Microsoft365Options>>().Value;
+        var authorityHost = graphOptions.AuthorityHost ?? new TokenCredentialOptions().AuthorityHost;
 
         // The certificate is used ahead of the client secret when both are set.
         if (!string.IsNullOrWhiteSpace(import.CertificateFileId))
@@ -128,7 +133,9 @@ public class Microsoft365Importer : Importer<ImportMicrosoft365>
                 var cert = await LoadCertificateFromFileService(import, fileService);
                 var options = new ClientCertificateCredentialOptions
                 {
-                    SendCertificateChain = true
+                    SendCertificateChain = true,
+                    AuthorityHost = authorityHost,
+                    DisableInstanceDiscovery = graphOptions.AuthorityHost is not null
                 };
                 credential = new ClientCertificateCredential(import.TenantId, import.ClientId, cert, options);
             }
@@ -145,7 +152,11 @@ public class Microsoft365Importer : Importer<ImportMicrosoft365>
             try
             {
                 var clientSecret = _persistedCryptoService.Decrypt(import.EncryptedClientSecret, KeyPurpose.ImportPassword);
-                credential = new ClientSecretCredential(import.TenantId, import.ClientId, clientSecret);
+                credential = new ClientSecretCredential(import.TenantId, import.ClientId, clientSecret, new ClientSecretCredentialOptions
+                {
+                    AuthorityHost = authorityHost,
+                    DisableInstanceDiscovery = graphOptions.AuthorityHost is not null
+                });
             }
             catch (System.Security.Cryptography.CryptographicException ex)
             {
@@ -161,7 +172,11 @@ public class Microsoft365Importer : Importer<ImportMicrosoft365>
             throw new InvalidOperationException("No authentication method configured. Please provide either a certificate file or client secret.");
         }
 
-        var graphClient = new GraphServiceClient(credential);
+        // Another Graph host only gets the token when it is named as an allowed host.
+        var graphClient = string.IsNullOrWhiteSpace(graphOptions.GraphBaseUrl)
+            ? new GraphServiceClient(credential)
+            : new GraphServiceClient(new AzureIdentityAuthenticationProvider(credential,
+                [new Uri(graphOptions.GraphBaseUrl).Host], null, true), graphOptions.GraphBaseUrl.TrimEnd('/'));
         return graphClient;
     }
 

@@ -4,7 +4,7 @@ using SyviDor.Remote.Server.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Options;
 using Microsoft.FluentUI.AspNetCore.Components;
-using Microsoft.FluentUI.AspNetCore.Components.Icons.Regular.Size16;
+using static Microsoft.FluentUI.AspNetCore.Components.Icons.Regular.Size16;
 
 namespace SyviDor.Remote.Server.Web.Components;
 

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using SyviDor.Remote.Server.Api;
+using Auth = SyviDor.Remote.Server.Api.Auth;
 
 namespace SyviDor.Remote.Server.Web.Components;
 

@@ -19,7 +19,7 @@ public static class GetActionLogsEndpoint
 			return Array.Empty<ActionLog>();
 		}
 
-		var query = session.Query<ActionLog>();
+		IQueryable<ActionLog> query = session.Query<ActionLog>();
 
 		if (from != null)
 		{

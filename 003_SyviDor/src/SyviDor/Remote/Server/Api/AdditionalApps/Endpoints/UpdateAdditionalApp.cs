@@ -1,4 +1,3 @@
-using SyviDor.Remote.Server.Services.AdditionalApps;
 
 namespace SyviDor.Remote.Server.Api.AdditionalApps.Endpoints;
 

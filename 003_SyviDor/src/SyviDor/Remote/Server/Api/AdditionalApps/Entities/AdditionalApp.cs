@@ -1,5 +1,5 @@
 using SyviDor.Remote.Server.Database;
-using Marten.Metadata;
+using JasperFx.Metadata;
 
 namespace SyviDor.Remote.Server.Api.AdditionalApps.Entities;
 

@@ -1,4 +1,3 @@
-using SyviDor.Shared.ClientServer.Api;
 
 namespace SyviDor.Remote.Server.Api.CredentialSources.Endpoints;
 

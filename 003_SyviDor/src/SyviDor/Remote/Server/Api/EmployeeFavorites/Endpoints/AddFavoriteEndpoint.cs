@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.EmployeeFavorites.Entities;
-using SyviDor.Remote.Server.Api.EmployeeFavorites.Requests;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Api.Vaults.Entities;

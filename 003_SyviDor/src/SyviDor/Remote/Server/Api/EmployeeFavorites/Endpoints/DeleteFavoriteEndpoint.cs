@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Authorization;
 using SyviDor.Remote.Server.Api.Auth;
-using SyviDor.Remote.Server.Api.EmployeeFavorites.Requests;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Api.Vaults.Entities;

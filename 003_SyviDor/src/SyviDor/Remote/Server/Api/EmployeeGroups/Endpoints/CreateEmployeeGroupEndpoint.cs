@@ -3,7 +3,6 @@ using Marten;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.EmployeeGroups.Entities;
-using SyviDor.Remote.Server.Api.EmployeeGroups.UseCases.CreateEmployeeGroup;
 using SyviDor.Remote.Server.Services;
 using Wolverine.Http;
 using ProblemDetails = Microsoft.AspNetCore.Mvc.ProblemDetails;

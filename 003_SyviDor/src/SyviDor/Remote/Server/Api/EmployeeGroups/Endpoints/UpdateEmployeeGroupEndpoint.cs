@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.Employees.Entities;
 using SyviDor.Remote.Server.Api.EmployeeGroups.Entities;
-using SyviDor.Remote.Server.Api.EmployeeGroups.Requests;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Shared.Extensions;
 using Wolverine.Http;

@@ -3,7 +3,6 @@ using Marten;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.Employees.Entities;
-using SyviDor.Remote.Server.Api.Employees.UseCases.UpdateEmployee;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
 using Wolverine.Http;

@@ -1,4 +1,4 @@
-using Marten.Metadata;
+using JasperFx.Metadata;
 using SyviDor.Remote.Server.Database;
 
 namespace SyviDor.Remote.Server.Api.Employees.Entities;

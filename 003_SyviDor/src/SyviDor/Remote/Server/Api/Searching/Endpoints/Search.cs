@@ -3,4 +3,4 @@ namespace SyviDor.Remote.Server.Api.Searching.Endpoints;
 /// <summary>
 /// Request to search for SearchText within the single vault named by VaultId.
 /// </summary>
-public record Search(string SearchText, string VaultId);
+public record Search(string SearchText, string? VaultId);

@@ -4,17 +4,12 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.AdditionalApps.Entities;
-using SyviDor.Remote.Server.Api.AdditionalApps.Queries;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.EmployeeFavorites.Entities;
 using SyviDor.Remote.Server.Api.Searching.Models;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
-using SyviDor.Remote.Server.Api.VaultFolders.Queries;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
-using SyviDor.Remote.Server.Api.VaultItems.Queries;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
-using SyviDor.Remote.Server.Api.Vaults.Queries;
-using SyviDor.Remote.Server.Entities;
 using SyviDor.Remote.Server.Services;
 using System.Security.Claims;
 using Wolverine.Http;
@@ -44,9 +39,20 @@ public static class SearchEndpoint
     {
         // Folders and entries are queried across all vaults, so name clashes can span vaults and
         // the hint is what tells them apart.
-        var vaults = await session.Query(new GetVaultsQuery(request.Filter, session, accessControlService, currentUserService));
-        var folders = await session.Query(new GetVaultFoldersQuery(null, request.Filter, session, accessControlService, currentUserService));
-        var items = await session.Query(new GetVaultItemsQuery(null, request.Filter, session, accessControlService, currentUserService));
+        // Name or description contains the text, ignoring case; a VaultId narrows the search to that vault.
+        var text = request.SearchText;
+        var vaultQuery = session.Query<Vault>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
+        var folderQuery = session.Query<VaultFolder>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
+        var itemQuery = session.Query<VaultItem>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
+        if (request.VaultId != null)
+        {
+            vaultQuery = vaultQuery.Where(f => f.Id == request.VaultId);
+            folderQuery = folderQuery.Where(f => f.VaultId == request.VaultId);
+            itemQuery = itemQuery.Where(f => f.VaultId == request.VaultId);
+        }
+        var vaults = await accessControlService.FilterVaults(await vaultQuery.ToListAsync(), RequestedPermission.Read);
+        var folders = await accessControlService.FilterVaultFolders(await folderQuery.ToListAsync(), RequestedPermission.Read);
+        var items = await accessControlService.FilterVaultItems(await itemQuery.ToListAsync(), RequestedPermission.Read);
 
         // Favourites and additional apps fall back to null or empty when there is no current
         // employee or the query throws InvalidOperationException, so the search still answers.
@@ -144,14 +150,14 @@ public static class SearchEndpoint
         IDocumentSession session,
         ICurrentUserService currentUserService)
     {
-        if (currentUserService.Employee is null)
+        if (currentUserService.CurrentUser is null)
         {
             return null;
         }
 
         try
         {
-            return await session.Query(new GetEmployeeFavoritesQuery(currentUserService.Employee.Id));
+            return await session.Query<EmployeeFavorite>().FirstOrDefaultAsync(f => f.EmployeeId == currentUserService.CurrentUser.Id);
         }
         catch (InvalidOperationException)
         {
@@ -163,14 +169,14 @@ public static class SearchEndpoint
         IDocumentSession session,
         ICurrentUserService currentUserService)
     {
-        if (currentUserService.Employee is null)
+        if (currentUserService.CurrentUser is null)
         {
             return [];
         }
 
         try
         {
-            return await session.Query(new GetAdditionalAppsQuery(null));
+            return await session.Query<AdditionalApp>().ToListAsync();
         }
         catch (InvalidOperationException)
         {

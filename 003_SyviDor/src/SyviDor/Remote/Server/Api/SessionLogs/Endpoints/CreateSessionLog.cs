@@ -1,10 +1,6 @@
 using JasperFx.Events;
 using Marten;
 using SyviDor.Remote.Server.Api.SessionLogs.Entities;
-using SyviDor.Remote.Server.Api.Shared.Clients;
-using SyviDor.Remote.Server.Api.Shared.Entities;
-using SyviDor.Remote.Server.Api.Shared.Extensions;
-using SyviDor.Remote.Server.Api.Shared.Middleware;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using Wolverine.Http;

@@ -3,7 +3,6 @@ using SyviDor.Remote.Server.Api.SessionLogs.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Database;
 using SyviDor.Remote.Server.Services;
-using SyviDor.Remote.Shared.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Wolverine.Http;

@@ -41,7 +41,7 @@ public static class GetSessionLogsEndpoint
         {
             return ([], null);
         }
-        var query = session.Query<SessionLog>();
+        IQueryable<SessionLog> query = session.Query<SessionLog>();
         if (vaultItemId != null)
         {
             query = query.Where(f => f.VaultItemId == vaultItemId);

@@ -1,5 +1,4 @@
 using SyviDor.Remote.Server.Database;
-using SyviDor.Remote.Shared.Models;
 
 namespace SyviDor.Remote.Server.Api.SessionLogs.Entities;
 

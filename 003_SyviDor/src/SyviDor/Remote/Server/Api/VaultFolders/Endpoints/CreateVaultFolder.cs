@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
 using Wolverine.Http;
-using SyviDor.Remote.Server.Api.Data;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.SignalR;
@@ -26,6 +25,6 @@ namespace SyviDor.Remote.Server.Api.VaultFolders.Endpoints;
 /// </param>
 public record CreateVaultFolder(
     string Name,
-    string Description,
+    string? Description,
     string VaultId,
-    string ParentFolderId);
+    string? ParentFolderId);

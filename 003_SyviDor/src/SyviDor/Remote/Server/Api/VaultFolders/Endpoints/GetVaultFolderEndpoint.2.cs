@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Server.Swagger;

@@ -1,8 +1,7 @@
-using Marten.Metadata;
+using JasperFx.Metadata;
 using SyviDor.Remote.Server.Api.Imports;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Database;
-using SyviDor.Remote.Server.Database.Entities;
 
 namespace SyviDor.Remote.Server.Api.VaultFolders.Entities;
 

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
-using SyviDor.Remote.Server.Entities.Vaults;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Shared.Extensions;

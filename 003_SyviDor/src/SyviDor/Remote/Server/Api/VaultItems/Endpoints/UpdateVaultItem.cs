@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Routing;
-using SyviDor.Remote.Server.Api.AccessControlEntries;
-using SyviDor.Remote.Server.Api.AccessControlEntries.Entities;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using System.Collections.Generic;
 using System.Text.Json;

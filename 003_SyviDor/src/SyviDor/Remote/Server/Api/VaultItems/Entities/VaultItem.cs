@@ -1,4 +1,4 @@
-using Marten.Metadata;
+using JasperFx.Metadata;
 using SyviDor.Remote.Server.Api.Imports;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
 using SyviDor.Remote.Server.Database;

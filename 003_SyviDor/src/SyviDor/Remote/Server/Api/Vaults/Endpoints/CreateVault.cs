@@ -1,13 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using IdentityModel.OidcClient;
 using Microsoft.AspNetCore.Http.HttpResults;
-using SyviDor.Remote.Server.Api.Identity.Secrets.Endpoints;
-using SyviDor.Remote.Server.DataModels.Identity;
-using SyviDor.Remote.Server.DataModels.Identity.Secrets;
-using SyviDor.Remote.Server.Logic;
-using SyviDor.Remote.Server.Logic.Identity.Secrets;
-using SyviDor.Remote.Server.Utilities.Content;
-using SyviDor.Remote.Server.Utilities.Validation;
 using Wolverine.Attributes;
 
 namespace SyviDor.Remote.Server.Api.Vaults.Endpoints;

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.Employees.Entities;
 using SyviDor.Remote.Server.Api.EmployeeGroups.Entities;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
-using SyviDor.Remote.Server.Endpoints;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Shared.Extensions;
 using Wolverine.Http;

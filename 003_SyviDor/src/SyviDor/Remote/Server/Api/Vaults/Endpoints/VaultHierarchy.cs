@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.AspNetCore.Http.HttpResults;
-using SyviDor.Remote.Server.DataModels.Identity;
-using SyviDor.Remote.Server.Logic.Identity.Secrets;
-using SyviDor.Remote.Server.Utilities.Validation;
 using Wolverine.Attributes;
 
 namespace SyviDor.Remote.Server.Api.Vaults.Endpoints;

@@ -1,6 +1,6 @@
 using SyviDor.Remote.Server.Api.Vaults.Endpoints;
 using SyviDor.Remote.Server.Database;
-using Marten.Metadata;
+using JasperFx.Metadata;
 
 namespace SyviDor.Remote.Server.Api.Vaults.Entities;
 

@@ -6,9 +6,6 @@ using Microsoft.Extensions.Caching.Memory;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.CredentialSources.Entities;
 using SyviDor.Remote.Server.Services;
-using SyviDor.Remote.Server.Utilities;
-using SyviDor.Remote.Shared.Api.Core;
-using SyviDor.Remote.Shared.Api.CredentialSources;
 using Wolverine.Http;
 using Wolverine.Http.Marten;
 

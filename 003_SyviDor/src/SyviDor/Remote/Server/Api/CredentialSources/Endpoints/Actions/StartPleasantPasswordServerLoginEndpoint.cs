@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.CredentialSources.Entities;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
-using SyviDor.Remote.Shared.Api.Shared;
 using Wolverine.Http;
 using Wolverine.Http.Marten;
 

@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.CredentialSources;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
-using SyviDor.Remote.Server.Api.Vaults.Requests;
 using SyviDor.Remote.Server.Services;
 using System.Collections.Generic;
 using System.Linq;

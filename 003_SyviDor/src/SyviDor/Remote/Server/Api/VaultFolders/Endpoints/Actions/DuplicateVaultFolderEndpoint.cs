@@ -3,7 +3,6 @@ using SyviDor.Remote.Server.Api.Vaults.Entities;
 using SyviDor.Remote.Server.Database;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
-using SyviDor.Remote.Shared.EntityInterfaces;
 using SyviDor.Remote.Shared.Extensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

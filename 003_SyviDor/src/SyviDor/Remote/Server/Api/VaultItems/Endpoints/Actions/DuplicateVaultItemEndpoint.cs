@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using SyviDor.Remote.Server.Database;
-using SyviDor.Remote.Server.Extensions;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Server.Services;
 using 

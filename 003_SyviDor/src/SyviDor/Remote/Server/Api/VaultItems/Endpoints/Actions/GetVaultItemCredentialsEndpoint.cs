@@ -88,7 +88,7 @@ public class GetVaultItemCredentialsEndpoint
             .Where(f => f.VaultId == item.VaultId)
             .ToListAsync();
 
-        var credential = item switch
+        VaultItemCredentials credential = item switch
         {
             VaultItemRdp rdp => await GetRdpCredentials(rdp, allFolders, request),
             VaultItemSsh ssh => await GetSshCredentials(ssh, allFolders, request),

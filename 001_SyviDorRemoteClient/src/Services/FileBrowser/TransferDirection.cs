@@ -1,0 +1,7 @@
+namespace SyviDor.Remote.Client.Services.FileBrowser;
+
+public enum TransferDirection
+{
+    Upload,
+    Download,
+}

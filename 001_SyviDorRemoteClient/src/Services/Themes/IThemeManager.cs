@@ -1,0 +1,6 @@
+namespace SyviDor.Remote.Client.Services.Themes;
+
+public interface IThemeManager
+{
+    void ApplyThemeToApplication();
+}

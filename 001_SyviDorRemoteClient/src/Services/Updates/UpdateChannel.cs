@@ -1,0 +1,7 @@
+namespace SyviDor.Remote.Client.Services.Updates;
+
+public enum UpdateChannel
+{
+    Stable,
+    Beta,
+}

@@ -1,0 +1,7 @@
+namespace SyviDor.Remote.Client.Themes.Controls;
+
+public enum PasswordContainerType
+{
+    PlainText,
+    CredentialSource,
+}

@@ -1,0 +1,6 @@
+namespace SyviDor.Remote.Client.Themes.Controls;
+
+public enum SyviDorCardColorScheme
+{
+    Default,
+}

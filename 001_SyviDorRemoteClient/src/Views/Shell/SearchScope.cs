@@ -1,0 +1,7 @@
+namespace SyviDor.Remote.Client.Views.Shell;
+
+public enum SearchScope
+{
+    CurrentVault,
+    AllVaults,
+}

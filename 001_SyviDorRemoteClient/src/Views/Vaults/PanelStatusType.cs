@@ -1,0 +1,8 @@
+namespace SyviDor.Remote.Client.Views.Vaults;
+
+public enum PanelStatusType
+{
+    Connecting,
+    Connected,
+    Error,
+}

@@ -1,0 +1,3 @@
+namespace SyviDor.Remote.Server.Api.EmployeeGroups.Endpoints;
+
+public record UpdateEmployeeGroup(UpdateValue<string> NewName, UpdateValue<List<string>> NewEmployeeIds);

@@ -1,0 +1,3 @@
+namespace SyviDor.Remote.Server.Api.Employees.Endpoints.Actions;
+
+public record ChangePassword(string NewPassword);

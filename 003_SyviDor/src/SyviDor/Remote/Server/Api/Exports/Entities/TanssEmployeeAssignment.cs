@@ -1,0 +1,3 @@
+namespace SyviDor.Remote.Server.Api.Exports.Entities;
+
+public record TanssEmployeeAssignment(string EmployeeId, int TanssEmployeeId);

@@ -1,0 +1,3 @@
+namespace SyviDor.Remote.Server.Api.Imports.Endpoints.Actions;
+
+public record ImportOnDemandResult(int ImportedVaultItemCount);

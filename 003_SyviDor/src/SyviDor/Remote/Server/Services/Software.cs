@@ -1,0 +1,3 @@
+namespace SyviDor.Remote.Server.Services;
+
+public record Software(string Name, string? Url, string Version, string License, string? LicenseUrl);

@@ -1,0 +1,300 @@
+// Stand-in for DevExpress WPF (not served here): only the members this client calls.
+// Xpf.Editors, Xpf.Grid, Xpf.LayoutControl and Xpf.Data parts.
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media;
+using DevExpress.Data.Filtering;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid.TreeList;
+
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors.Settings")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/grid", "DevExpress.Xpf.Grid")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/layoutcontrol", "DevExpress.Xpf.LayoutControl")]
+
+namespace DevExpress.Xpf.Editors
+{
+    public class EditValueChangedEventArgs(object oldValue, object newValue) : EventArgs
+    {
+        public object OldValue { get; } = oldValue;
+        public object NewValue { get; } = newValue;
+    }
+
+    public class EditValueChangingEventArgs(object oldValue, object newValue) : EditValueChangedEventArgs(oldValue, newValue)
+    {
+        public bool IsCancel { get; set; }
+    }
+
+    public class BaseEdit : Control
+    {
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register(nameof(EditValue), typeof(object), typeof(BaseEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e), (d, v) => ((BaseEdit)d).CoerceEditValue(v)));
+        static readonly DependencyPropertyKey IsNullTextVisiblePropertyKey = DependencyProperty.RegisterReadOnly(nameof(IsNullTextVisible), typeof(bool), typeof(BaseEdit), new(true));
+        public static readonly DependencyProperty IsNullTextVisibleProperty = IsNullTextVisiblePropertyKey.DependencyProperty;
+
+        public object EditValue { get => GetValue(EditValueProperty); set => SetValue(EditValueProperty, value); }
+        public bool IsNullTextVisible => (bool)GetValue(IsNullTextVisibleProperty);
+        public event EventHandler<EditValueChangingEventArgs> EditValueChanging;
+        public event EventHandler<EditValueChangedEventArgs> EditValueChanged;
+
+        object CoerceEditValue(object value)
+        {
+            var e = new EditValueChangingEventArgs(EditValue, value);
+            EditValueChanging?.Invoke(this, e);
+            return e.IsCancel ? EditValue : value;
+        }
+
+        void OnEditValueChanged(DependencyPropertyChangedEventArgs e)
+        {
+            SetValue(IsNullTextVisiblePropertyKey, e.NewValue is null or "");
+            EditValueChanged?.Invoke(this, new(e.OldValue, e.NewValue));
+        }
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        public string Text { get => EditValue?.ToString(); set => EditValue = value; }
+        public int SelectionStart { get; set; }
+    }
+
+    public class ButtonEdit : TextEdit;
+
+    public class ButtonInfo : FrameworkContentElement
+    {
+        public event RoutedEventHandler Click;
+    }
+
+    public class PopupBaseEdit : ButtonEdit
+    {
+        public bool IsPopupOpen { get; private set; }
+        public void ShowPopup() => IsPopupOpen = true;
+        public void ClosePopup() => IsPopupOpen = false;
+    }
+
+    public class LookUpEditBase : PopupBaseEdit
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(LookUpEditBase));
+        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public bool IsTextEditable { get; set; } = true;
+        public IList SelectedItems { get; } = new ObservableCollection<object>();
+    }
+
+    public class ComboBoxEdit : LookUpEditBase;
+
+    public class ListBoxEdit : BaseEdit
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(ListBoxEdit));
+        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public int SelectedIndex { get; set; } = -1;
+        public IList SelectedItems { get; } = new ObservableCollection<object>();
+    }
+}
+
+namespace DevExpress.Xpf.Editors.Flyout
+{
+    public class FlyoutControl : ContentControl
+    {
+        public UIElement PlacementTarget { get; set; }
+        public bool IsOpen { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.Editors.Settings
+{
+    public class ComboBoxEditSettings : FrameworkContentElement
+    {
+        public IEnumerable ItemsSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.LayoutControl
+{
+    [ContentProperty(nameof(Children))]
+    public class LayoutControl : Control
+    {
+        public Orientation Orientation { get; set; }
+        public Collection<UIElement> Children { get; } = [];
+    }
+
+    public class LayoutItem : ContentControl
+    {
+        public object Label { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.Data
+{
+    public enum PageNavigationMode { ArbitraryWithTotalPageCount }
+
+    public class FetchRowsResult(object[] rows, bool hasMoreRows = false)
+    {
+        public object[] Rows { get; } = rows;
+        public bool HasMoreRows { get; } = hasMoreRows;
+    }
+
+    public class FetchPageAsyncEventArgs(int skip, int take) : EventArgs
+    {
+        public int Skip { get; } = skip;
+        public int Take { get; } = take;
+        public Task<FetchRowsResult> Result { get; set; }
+    }
+
+    public class GetSummariesAsyncEventArgs : EventArgs { public Task<object[]> Result { get; set; } }
+
+    public class PagedAsyncSource
+    {
+        public Type ElementType { get; set; }
+        public PageNavigationMode PageNavigationMode { get; set; }
+        public event EventHandler<FetchPageAsyncEventArgs> FetchPage;
+        public event EventHandler<GetSummariesAsyncEventArgs> GetTotalSummaries;
+    }
+}
+
+namespace DevExpress.Data.TreeList
+{
+    public class TreeListNodeBase
+    {
+        public object Content { get; set; }
+        public bool IsExpanded { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.Grid
+{
+    public class GridColumn : FrameworkContentElement
+    {
+        public string FieldName { get; set; }
+        public ComboBoxEditSettings EditSettings { get; set; }
+    }
+
+    public class RowDoubleClickEventArgs : EventArgs;
+
+    public class TableView : Control
+    {
+        public event EventHandler<RowDoubleClickEventArgs> RowDoubleClick;
+        public void ExportToXlsx(string filePath) => throw new NotSupportedException("DevExpress export is not available in this build.");
+    }
+
+    public class TreeListView : TableView
+    {
+        public TreeListNodeImageSelector NodeImageSelector { get; set; }
+        public event EventHandler<TreeListCustomColumnSortEventArgs> CustomColumnSort;
+    }
+
+    public class TreeListControl : GridControl;
+
+    public class GridControl : Control
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(object), typeof(GridControl));
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(GridControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
+        public ObservableCollection<GridColumn> Columns { get; } = [];
+        public TableView View { get; set; }
+    }
+
+    public class TreeListNode : DevExpress.Data.TreeList.TreeListNodeBase;
+
+    public class RowData
+    {
+        public object Row { get; set; }
+        public DependencyObject View { get; set; }
+    }
+
+    public class TreeListRowData : RowData;
+
+    public class TreeListNodeImageSelector
+    {
+        public virtual ImageSource Select(TreeListRowData rowData) => null;
+    }
+
+    public class ItemsSourceChangedEventArgs(object oldItemsSource, object newItemsSource) : EventArgs
+    {
+        public object OldItemsSource { get; } = oldItemsSource;
+        public object NewItemsSource { get; } = newItemsSource;
+    }
+
+    public enum RecordInsertPosition { AtZeroIndex, Append, Before, After }
+    public enum DragRecordDropAction { Move, Cancel }
+
+    public class StartRecordDragEventArgs(object[] records) : EventArgs
+    {
+        public object[] Records { get; } = records;
+        public bool AllowDrag { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public class DropRecordEventArgs : EventArgs
+    {
+        public object SourceRecord { get; init; }
+        public object TargetRecord { get; init; }
+        public bool IsFromOutside { get; init; }
+        public RecordInsertPosition InsertPosition { get; init; }
+        public DragRecordDropAction Action { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public class DragRecordOverEventArgs : DropRecordEventArgs;
+
+    public class TreeViewControl : Control
+    {
+        readonly Dictionary<object, TreeListNode> _nodes = new();
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(object), typeof(TreeViewControl),
+            new((d, e) => ((TreeViewControl)d).ItemsSourceChanged?.Invoke(d, new(e.OldValue, e.NewValue))));
+        public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public string ChildNodesPath { get; set; }
+        public string TreeViewFieldName { get; set; }
+        public bool AllowDragDrop { get; set; }
+        public object CurrentItem { get; set; }
+        public IList SelectedItems { get; set; } = new ObservableCollection<object>();
+        public FilterCondition SearchPanelFindFilter { get; set; }
+        public bool SearchPanelAllowFilter { get; set; } = true;
+        public string SearchString { get; set; }
+        public TreeListNodeImageSelector NodeImageSelector { get; set; }
+        public void SearchResultNext() { }
+        public void RefreshData() { }
+        public TreeListNode GetNodeByContent(object content) => content == null ? null : _nodes.TryGetValue(content, out var n) ? n : _nodes[content] = new() { Content = content };
+        public TreeListNode GetNodeByRowHandle(int rowHandle) => null;
+
+        public event EventHandler<ItemsSourceChangedEventArgs> ItemsSourceChanged;
+        public event EventHandler<TreeViewNodeFilterEventArgs> CustomNodeFilter;
+        public event EventHandler<TreeViewCustomNodeSortEventArgs> CustomNodeSort;
+        public event EventHandler<StartRecordDragEventArgs> StartRecordDrag;
+        public event EventHandler<DragRecordOverEventArgs> DragRecordOver;
+        public event EventHandler<DropRecordEventArgs> DropRecord;
+        public event EventHandler<NodeDoubleClickEventArgs> NodeDoubleClick;
+    }
+}
+
+namespace DevExpress.Xpf.Grid.TreeList
+{
+    public class TreeViewHitInfo { public int RowHandle { get; init; } }
+    public class NodeDoubleClickEventArgs : EventArgs { public TreeViewHitInfo HitInfo { get; init; } }
+
+    public class TreeViewCustomNodeSortEventArgs(TreeListNode node1, TreeListNode node2) : EventArgs
+    {
+        public TreeListNode Node1 { get; } = node1;
+        public TreeListNode Node2 { get; } = node2;
+        public int Result { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public class TreeListCustomColumnSortEventArgs(TreeListNode node1, TreeListNode node2) : TreeViewCustomNodeSortEventArgs(node1, node2);
+
+    public class TreeViewNodeFilterEventArgs(TreeListNode node) : EventArgs
+    {
+        public TreeListNode Node { get; } = node;
+        public bool Visible { get; set; } = true;
+        public bool Handled { get; set; }
+    }
+}
