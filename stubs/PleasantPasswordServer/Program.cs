@@ -49,11 +49,12 @@ app.MapPost("/OAuth2/Token", (HttpRequest request) =>
             return Results.BadRequest(new { error = "invalid_grant" });
         user = grant.User;
     }
-    else if (form["grant_type"] == "refresh_token" && refreshTokens.TryRemove(form["refresh_token"].ToString(), out var refresh) && refresh.ClientId == clientId)
+    else if (form["grant_type"] == "refresh_token" && refreshTokens.TryGetValue(form["refresh_token"].ToString(), out var refresh) && refresh.ClientId == clientId)
         user = refresh.User;
     else
         return Results.BadRequest(new { error = "invalid_grant" });
-    var (access, refreshToken) = (NewToken(), NewToken());
+    // A refresh token stays valid (no rotation) and is sent again with each new access token.
+    var (access, refreshToken) = (NewToken(), form["grant_type"] == "refresh_token" ? form["refresh_token"].ToString() : NewToken());
     accessTokens[access] = (user, DateTimeOffset.UtcNow.AddSeconds(lifetime));
     refreshTokens[refreshToken] = (user, clientId);
     return Results.Json(new { access_token = access, token_type = "bearer", expires_in = lifetime, refresh_token = refreshToken });

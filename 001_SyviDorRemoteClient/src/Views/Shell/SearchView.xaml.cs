@@ -6,7 +6,12 @@
  * action goes through ExecuteSelectedSearchResultCommand, which works on SelectedSearchResult, so
  * the row buttons select their row first.
  */
+using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Editors;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Services.ApiClients;

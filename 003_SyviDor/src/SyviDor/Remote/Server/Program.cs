@@ -11,6 +11,7 @@ using NLog.Web;
 using SyviDor.Remote.Server.Api;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.CredentialSources;
+using SyviDor.Remote.Server.Api.Exports;
 using SyviDor.Remote.Server.Api.Imports;
 using SyviDor.Remote.Server.Database;
 using SyviDor.Remote.Server.Hubs;
@@ -53,6 +54,7 @@ public class Program
         services.Configure<DatabaseOptions>(configuration.GetSection(DatabaseOptions.Section));
         services.Configure<WebserverOptions>(configuration.GetSection(WebserverOptions.Section));
         services.Configure<SetupAdminUserOptions>(configuration.GetSection(SetupAdminUserOptions.Section));
+        services.Configure<Microsoft365Options>(configuration.GetSection(Microsoft365Options.Section));
 
         var webserverOptions = configuration.GetSection(WebserverOptions.Section).Get<WebserverOptions>() ?? new() { Server = HostServer.Kestrel };
         ConfigureWebserver(builder, webserverOptions);
@@ -145,6 +147,9 @@ public class Program
         services.AddSingleton<ICredentialLoader, KeeperCredentialLoader>();
         services.AddSingleton<ICredentialLoader, PleasantPasswordCredentialLoader>();
         services.AddSingleton<IImporter, Microsoft365Importer>();
+        services.AddSingleton<IImporter, RiverbirdImporter>();
+        services.AddSingleton<IImporter, PleasantPasswordServerImporter>();
+        services.AddSingleton<IExporter, TanssExporter>();
         services.AddHostedService<MigrationsService>();
         services.AddHostedService<ImportService>();
 

@@ -20,7 +20,6 @@ using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Themes.Controls;
-using SyviDor.Remote.Client.ViewComponents.Lookups;
 using SyviDor.Remote.Client.Views.Vaults.Panels;
 
 namespace SyviDor.Remote.Client.Views.Vaults.VaultFolderProperties.Pages;
