@@ -70,6 +70,7 @@ namespace DevExpress.Xpf.Editors
 
     public class PopupBaseEdit : ButtonEdit
     {
+        public ControlTemplate PopupContentTemplate { get; set; }
         public bool IsPopupOpen { get; private set; }
         public void ShowPopup() => IsPopupOpen = true;
         public void ClosePopup() => IsPopupOpen = false;
@@ -87,6 +88,8 @@ namespace DevExpress.Xpf.Editors
 
     public class ComboBoxEdit : LookUpEditBase;
 
+    public class PasswordBoxEdit : TextEdit;
+
     public class ListBoxEdit : BaseEdit
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(ListBoxEdit));
@@ -94,6 +97,8 @@ namespace DevExpress.Xpf.Editors
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public int SelectedIndex { get; set; } = -1;
+        public DataTemplate ItemTemplate { get; set; }
+        public SelectionMode SelectionMode { get; set; }
         public IList SelectedItems { get; } = new ObservableCollection<object>();
     }
 }
@@ -187,11 +192,20 @@ namespace DevExpress.Xpf.Grid
 
     public class TreeListView : TableView
     {
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+        public bool ShowNodeImages { get; set; }
         public TreeListNodeImageSelector NodeImageSelector { get; set; }
         public event EventHandler<TreeListCustomColumnSortEventArgs> CustomColumnSort;
     }
 
     public class TreeListControl : GridControl;
+
+    public class TreeListColumn : GridColumn
+    {
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+    }
 
     public class GridControl : Control
     {
@@ -244,7 +258,7 @@ namespace DevExpress.Xpf.Grid
         public bool Handled { get; set; }
     }
 
-    public class DragRecordOverEventArgs : DropRecordEventArgs;
+    public class DragRecordOverEventArgs : DropRecordEventArgs { public DragDropEffects Effects { get; set; } }
 
     public class TreeViewControl : Control
     {
@@ -298,3 +312,6 @@ namespace DevExpress.Xpf.Grid.TreeList
         public bool Handled { get; set; }
     }
 }
+
+namespace DevExpress.XtraGrid { public enum ColumnSortMode { Default, Value, DisplayText, Custom } }
+namespace DevExpress.Data { public enum ColumnSortOrder { None, Ascending, Descending } }

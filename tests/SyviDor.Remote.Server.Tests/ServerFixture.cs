@@ -38,6 +38,8 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
         Environment.SetEnvironmentVariable("Application__MasterKey", "test-master-key-0123456789-test-master-key-0123456789-abcdefghij");
         Environment.SetEnvironmentVariable("SetupAdminUser__EmailAddress", AdminEmail);
         Environment.SetEnvironmentVariable("SetupAdminUser__Password", AdminPassword);
+        Environment.SetEnvironmentVariable("Microsoft365__GraphBaseUrl", $"https://127.0.0.1:{StandIn.GraphPort}/v1.0");
+        Environment.SetEnvironmentVariable("Microsoft365__AuthorityHost", $"https://127.0.0.1:{StandIn.GraphPort}");
     }
 
     protected override void ConfigureWebHost(IWebHostBuilder builder)
@@ -60,3 +62,41 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
 
 [CollectionDefinition(nameof(ServerCollection))]
 public class ServerCollection : ICollectionFixture<ServerFixture>;
+
+/// <summary>JSON calls answering status, headers and body; update bodies shaped as the client's API services send them.</summary>
+public static class JsonApi
+{
+    public static async Task<(System.Net.HttpStatusCode Status, JsonElement Body, HttpResponseMessage Response)> Call(this HttpClient client, string method, string url, object? body = null)
+    {
+        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), url) { Content = body is null ? null : JsonContent.Create(body) });
+        var text = await response.Content.ReadAsStringAsync();
+        return (response.StatusCode, text.Length == 0 ? default : JsonDocument.Parse(text).RootElement.Clone(), response);
+    }
+
+    /// <summary>POST that must answer 201; returns the created entity's id.</summary>
+    public static async Task<string> Create(this HttpClient client, string url, object body)
+    {
+        var (status, json, _) = await client.Call("POST", url, body);
+        Assert.True(status == System.Net.HttpStatusCode.Created, $"{url}: {status} {json}");
+        return json.GetProperty("value").GetProperty("id").GetString()!;
+    }
+
+    /// <summary>Every UpdateValue field of T as unchanged ({hasValue:false}) except the given ones.</summary>
+    public static Dictionary<string, object?> Upd<T>(params (string Name, object? Value)[] set)
+    {
+        var body = typeof(T).GetConstructors()[0].GetParameters().Where(p => p.ParameterType.Name.StartsWith("UpdateValue"))
+            .ToDictionary(p => JsonNamingPolicy.CamelCase.ConvertName(p.Name!), _ => (object?)new { hasValue = false });
+        foreach (var (name, value) in set) body[name] = new { hasValue = true, value };
+        return body;
+    }
+
+    /// <summary>Reads one value from the test database, for checks only.</summary>
+    public static async Task<object?> Scalar(this ServerFixture server, string sql, params object[] args)
+    {
+        await using var connection = new NpgsqlConnection($"Host={Environment.GetEnvironmentVariable("Database__Host")};Username=postgres;Password={Environment.GetEnvironmentVariable("Database__Password")};Database={server.DatabaseName}");
+        await connection.OpenAsync();
+        await using var command = new NpgsqlCommand(sql, connection);
+        foreach (var arg in args) command.Parameters.Add(new NpgsqlParameter { Value = arg });
+        return await command.ExecuteScalarAsync();
+    }
+}

@@ -26,6 +26,11 @@ public class Command<T> : ICommand, INotifyPropertyChanged
     public ICollection<ICommandMiddleware> Middlewares { get; }
 
     /// <summary>
+    /// Optional name of the command.
+    /// </summary>
+    public string? Name { get; init; }
+
+    /// <summary>
     /// Set by CommandFactory; HandleExceptions sends failures there.
     /// </summary>
     internal IExceptionHandler? ExceptionHandler { get; init; }
@@ -52,13 +57,18 @@ public class Command<T> : ICommand, INotifyPropertyChanged
         remove => CommandManager.RequerySuggested -= value;
     }
 
-    public bool CanExecute(T? parameter) => !IsExecuting && _canExecute(parameter);
+    /// <summary>
+    /// Whether the command can run now without a parameter.
+    /// </summary>
+    public bool CanExecute => CanRun(default);
+
+    private bool CanRun(T? parameter) => !IsExecuting && _canExecute(parameter);
 
     public async void Execute(T? parameter) => await ExecuteAsync(parameter);
 
     public async Task ExecuteAsync(T? parameter)
     {
-        if (!CanExecute(parameter) || !await _queue.WaitAsync(0))
+        if (!CanRun(parameter) || !await _queue.WaitAsync(0))
             return;
         await RunAsync(parameter);
     }
@@ -94,7 +104,7 @@ public class Command<T> : ICommand, INotifyPropertyChanged
         }
     }
 
-    bool ICommand.CanExecute(object? parameter) => CanExecute(parameter is T t ? t : default);
+    bool ICommand.CanExecute(object? parameter) => CanRun(parameter is T t ? t : default);
 
     void ICommand.Execute(object? parameter) => Execute(parameter is T t ? t : default);
 }

@@ -146,7 +146,7 @@ public static class RdpControlExtensions
     /// Unlike the gateway token, no terminator is appended, and the result is uppercase hex with
     /// two characters per protected byte.
     /// </summary>
-    public static string EncryptPassword(string password)
+    public static string EncryptPassword(this string password)
     {
         return Convert.ToHexString(
             ProtectedData.Protect(

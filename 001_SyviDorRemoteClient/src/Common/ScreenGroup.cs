@@ -121,7 +121,7 @@ public class ScreenGroup<T> : ViewModelBase, IScreenGroup where T : Screen {
         return await screen.TryCloseMe();
     }
 
-    public async Task AddItems(IEnumerable<T> items) {
+    public async Task AddItems(params IEnumerable<T> items) {
         // Snapshot so the source sequence is enumerated only once; items are added one at a time,
         // each awaited.
         var enumerable = items.ToArray();

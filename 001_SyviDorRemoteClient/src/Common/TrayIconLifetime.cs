@@ -83,8 +83,7 @@ public partial class TrayIconLifetime : IHostLifetime, IDisposable {
 
         _trayDoubleClickCommand = _commandFactory
             .Create(this.ShowMainWindow, null)
-            .HandleExceptions()
-            .Build();
+            .HandleExceptions();
     }
 
     private async Task ShowAbout() {

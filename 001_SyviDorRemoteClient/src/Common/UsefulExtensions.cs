@@ -89,6 +89,11 @@ public static class UsefulExtensions {
         }
     }
 
+    /// <summary>
+    /// The logical parent, or else the visual parent.
+    /// </summary>
+    public static DependencyObject? GetParent(this FrameworkElement self) => self.Parent ?? VisualTreeHelper.GetParent(self);
+
     public static void SyviDorRemoveFromVisualTree(this FrameworkElement self) {
         // cannot use VisualTreeHelper.GetParent because it's broken for FixedPage
         // which is used FixedDocumentSequence instead of FlowDocument

@@ -6,6 +6,7 @@
  */
 using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;
+using System.IO;
 
 namespace SyviDor.Remote.Client.ViewComponents;
 

@@ -12,5 +12,5 @@ public class ActionLogApiService(IApiClient client) : IActionLogApiService
         await client.Execute(f => f.Actionlogs.GetAsync(c => configureParams(c.QueryParameters)));
 
     public async Task<ActionLog> CreateActionLog(CreateActionLog data) =>
-        await client.Execute(f => f.Actionlogs.PostAsync(data)) ?? throw new ApiClientException();
+        (await client.Execute(f => f.Actionlogs.PostAsync(data)))?.Value ?? throw new ApiClientException();
 }

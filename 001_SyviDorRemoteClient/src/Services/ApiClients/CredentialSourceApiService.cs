@@ -33,7 +33,7 @@ public class CredentialSourceApiService(
     public async Task<List<CredentialSource>> GetCredentialSources() => (await client.Execute(f =>
             f.Credentialsources.GetAsync()) ??
         throw new ApiClientException()).Select(f =>
-        f.CredentialSourcePleasantPasswordServer
+        (CredentialSource?)f.CredentialSourcePleasantPasswordServer
         ?? f.CredentialSourceKeeper
         ?? throw new ApiClientException()).ToList();
 
@@ -43,7 +43,7 @@ public class CredentialSourceApiService(
         // null-conditionals to the throw below.
         var result = (await client.Execute(f => f.Credentialsources.PostAsync(data)))?.Value;
 
-        return result?.CredentialSourcePleasantPasswordServer
+        return (CredentialSource?)result?.CredentialSourcePleasantPasswordServer
                ?? result?.CredentialSourceKeeper
                ?? throw new ApiClientException();
     }
@@ -55,7 +55,7 @@ public class CredentialSourceApiService(
         var result = await client.Execute(f => f.Credentialsources[credentialSourceId].PostAsync(data)) ??
                      throw new ApiClientException();
 
-        return result.CredentialSourcePleasantPasswordServer
+        return (CredentialSource?)result.CredentialSourcePleasantPasswordServer
                ?? result.CredentialSourceKeeper
                ?? throw new ApiClientException();
     }

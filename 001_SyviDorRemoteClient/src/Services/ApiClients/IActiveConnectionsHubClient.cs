@@ -4,7 +4,6 @@
  * GetConnectedEmployees lists who is connected to an item.
  */
 using SyviDor.Remote.Client.Internal.Generated.Api.Actionlogs;
-using SyviDor.Remote.Client.Internal.Generated.Api.Actionlogs.Item;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@
  */
 using SyviDor.Remote.Client.Internal.Generated.Api.Employees;
 using SyviDor.Remote.Client.Internal.Generated.Api.Employees.Item;
-using SyviDor.Remote.Client.Internal.Generated.Api.Employees.Me.ChangePassword;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@
  * Favorites of the current employee. One call fetches them all and may return null, and two calls
  * add or delete a single favorite.
  */
-using SyviDor.Remote.Client.Internal.Generated.Api.Employees.Me.Favorites;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Threading.Tasks;
 

@@ -4,8 +4,6 @@
  * optional extra data.
  */
 using SyviDor.Remote.Client.Internal.Generated.Api.Exports;
-using SyviDor.Remote.Client.Internal.Generated.Api.Exports.Item.Execute;
-using SyviDor.Remote.Client.Internal.Generated.Api.Exports.Test.TestTanssConnection;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

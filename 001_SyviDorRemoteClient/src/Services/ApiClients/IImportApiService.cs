@@ -5,9 +5,6 @@
  * optional extra data.
  */
 using SyviDor.Remote.Client.Internal.Generated.Api.Imports;
-using SyviDor.Remote.Client.Internal.Generated.Api.Imports.Item.Execute;
-using SyviDor.Remote.Client.Internal.Generated.Api.Imports.Ondemand;
-using SyviDor.Remote.Client.Internal.Generated.Api.Imports.Test.TestRiverbirdConnection;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,7 +1,6 @@
 /*
  * Lists the server's log files. GetFiles may return null rather than an empty list.
  */
-using SyviDor.Remote.Client.Internal.Generated.Api.Serverlogs;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@
 using SyviDor.Remote.Client.Internal.Generated.Api.Vaults;
 using SyviDor.Remote.Client.Internal.Generated.Api.Vaults.Item;
 using SyviDor.Remote.Client.Internal.Generated.Api.Vaults.Item.Hierarchy;
-using SyviDor.Remote.Client.Internal.Generated.Api.Vaults.Me;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -62,7 +62,7 @@ public class ImportApiService(IApiClient client) : IImportApiService
         // The created import is nested one level deeper, under Value; a null Value or a holder
         // with no kind set both throw.
         var result =
-            response.Value?.ImportRiverbird ?? response.Value?.ImportPleasantPasswordServer ??
+            response.Value?.ImportRiverbird ?? (Import?)response.Value?.ImportPleasantPasswordServer ??
             response.Value?.ImportMicrosoft365 ??
             throw new ApiClientException();
         return Cleanup(result);
@@ -157,7 +157,7 @@ public class ImportApiService(IApiClient client) : IImportApiService
 
         // The holder is resolved in the same kind order as GetImports, and an empty holder throws.
         var response = await client.Execute(f => f.Imports[importId].PostAsync(data)) ?? throw new ApiClientException();
-        var result = response.ImportRiverbird ?? response.ImportPleasantPasswordServer ?? response.ImportMicrosoft365 ??
+        var result = response.ImportRiverbird ?? (Import?)response.ImportPleasantPasswordServer ?? response.ImportMicrosoft365 ??
                      throw new ApiClientException();
         return Cleanup(result);
     }
@@ -172,7 +172,7 @@ public class ImportApiService(IApiClient client) : IImportApiService
     {
         var response = await client.Execute(f => f.Imports[importId].Actions.ExecuteNow.PostAsync()) ??
                        throw new ApiClientException();
-        var result = response.ImportRiverbird ?? response.ImportPleasantPasswordServer ?? response.ImportMicrosoft365 ??
+        var result = response.ImportRiverbird ?? (Import?)response.ImportPleasantPasswordServer ?? response.ImportMicrosoft365 ??
                      throw new ApiClientException();
         return Cleanup(result);
     }

@@ -15,14 +15,14 @@ public static class DialogOptions
     public static void SetServiceProvider(DependencyObject element, IServiceProvider value)
         => element.SetValue(ServiceProviderProperty, value);
 
-    public static IServiceProvider? GetServiceProvider(DependencyObject element)
+    public static IServiceProvider? GetServiceProvider(this DependencyObject element)
         => (IServiceProvider?)element.GetValue(ServiceProviderProperty);
 
     /// <summary>
     /// Throws when no provider was set on the element or on any ancestor it inherits from, for
     /// callers that can't work without one.
     /// </summary>
-    public static IServiceProvider GetRequiredServiceProvider(DependencyObject element)
+    public static IServiceProvider GetRequiredServiceProvider(this DependencyObject element)
         => GetServiceProvider(element) ?? throw new InvalidOperationException("ServiceProvider is not set.");
 
     public static readonly DependencyProperty HeaderItemProperty =

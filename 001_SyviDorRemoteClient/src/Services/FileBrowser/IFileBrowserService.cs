@@ -8,6 +8,7 @@ namespace SyviDor.Remote.Client.Services.FileBrowser;
 /// </summary>
 public interface IFileBrowserService : IDisposable
 {
+    bool IsConnected { get; }
     Task ConnectAsync(string host, int? port, VaultItemFileBrowserCredentials? credentials, FtpSecurityProtocol? securityProtocol = null);
     Task<IEnumerable<FileBrowserItemWrapper>> GetDirectoryListingAsync(string path);
     Task DownloadAsync(string remotePath, string localDirectory, IProgress<TransferProgressInfo>? progress, CancellationToken cancellationToken);

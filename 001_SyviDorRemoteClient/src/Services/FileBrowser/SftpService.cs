@@ -17,6 +17,7 @@ using SyviDor.Remote.Shared.Extensions;
 using Rebex;
 using Rebex.IO;
 using Rebex.Net;
+using System.IO;
 
 namespace SyviDor.Remote.Client.Services.FileBrowser;
 public class SftpService : IFileBrowserService

@@ -16,6 +16,7 @@ using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using Microsoft.Extensions.Logging;
+using System.IO;
 
 namespace SyviDor.Remote.Client.Services.Imports;
 

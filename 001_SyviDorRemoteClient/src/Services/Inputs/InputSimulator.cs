@@ -42,7 +42,7 @@ public class InputSimulator : IInputSimulator
             throw new ErrorMessageException(Texts.InputSimulator_Error);
     }
 
-    private static INPUT Input(ushort virtualKey, char scan, uint flags) =>
+    private static INPUT Input(ushort virtualKey, ushort scan, uint flags) =>
         new() { Type = 1, Keyboard = new KEYBDINPUT { Vk = virtualKey, Scan = scan, Flags = flags } };
 
     [DllImport("user32.dll", SetLastError = true)]

@@ -14,6 +14,7 @@ using System.Threading;
 using SyviDor.Remote.Client.Options;
 using SyviDor.Remote.Shared.Extensions;
 using SyviDor.Remote.Client.Common;
+using Microsoft.Extensions.Logging;
 
 namespace SyviDor.Remote.Client.Services.Options;
 

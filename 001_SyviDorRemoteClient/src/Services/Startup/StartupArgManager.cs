@@ -105,7 +105,7 @@ public class StartupArgManager : IStartupArgManager
         if (existingDialog is not null)
         {
             await _dialogService.BringExistingWindowToFront<ShellViewModel>();
-            await _toolsService.StartVaultItemConnection(existingDialog.Value.viewModel.VaultsViewModel.Panels,
+            await _toolsService.StartVaultItemConnection(existingDialog.Value.ViewModel.VaultsViewModel.Panels,
                 vaultItemId);
         }
     }

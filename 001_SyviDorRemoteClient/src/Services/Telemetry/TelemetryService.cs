@@ -14,6 +14,8 @@ using System.Text.Json.Serialization;
 using System.Threading.Channels;
 using SyviDor.Remote.Client.Options;
 using Microsoft.Extensions.Options;
+using Microsoft.Extensions.Logging;
+using System.Net.Http;
 
 namespace SyviDor.Remote.Client.Services.Telemetry;
 

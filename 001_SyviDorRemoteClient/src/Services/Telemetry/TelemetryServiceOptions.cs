@@ -7,7 +7,6 @@
  */
 using Microsoft.Extensions.Options;
 using SyviDor.Remote.Client.Options;
-using SyviDor.Remote.Shared.V2.Contracts;
 using SyviDor.Remote.Client.Services.Messengers;
 
 namespace SyviDor.Remote.Client.Services.Telemetry;

@@ -10,8 +10,8 @@ using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Shared.Extensions;
-using SyviDor.Remote.Shared.ValueObjects;
 using System.IO;
+using Microsoft.Extensions.Logging;
 
 namespace SyviDor.Remote.Client.Services.Tools;
 

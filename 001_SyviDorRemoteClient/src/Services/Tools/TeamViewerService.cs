@@ -11,8 +11,9 @@ using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Services.Dialogs;
-using SyviDor.Remote.Shared.ValueObjects;
 using System.IO;
+using System.Windows;
+using Microsoft.Extensions.Logging;
 
 namespace SyviDor.Remote.Client.Services.Tools;
 

@@ -26,6 +26,7 @@ using SyviDor.Remote.Client.Services.Tools;
 using SyviDor.Remote.Client.Services.ViewModels;
 using SyviDor.Remote.Client.Views.Shell;
 using SyviDor.Remote.Shared.Extensions;
+using System.IO;
 using Texts = SyviDor.Remote.Client.Resources.Localization.Texts;
 
 namespace SyviDor.Remote.Client.Services.Updates;

@@ -143,13 +143,13 @@ public interface IViewModelFactory
     /// </summary>
     SaveAdHocConnectionViewModel CreateSaveAdHocConnectionViewModel(
         VaultItemType type,
-        string? host,
-        int? port,
-        string? url,
-        string? domain,
-        string? username,
-        string? password,
-        PrivateKeyContainer? privateKey);
+        string? host = null,
+        int? port = null,
+        string? url = null,
+        string? domain = null,
+        string? username = null,
+        string? password = null,
+        PrivateKeyContainer? privateKey = null);
 
     ActionLogsViewModel CreateActionLogsViewModel();
 
@@ -203,10 +203,10 @@ public interface IViewModelFactory
     /// the same values with no defaults.
     /// </summary>
     FileBrowserViewModel CreateFileBrowserViewModel(
-        VaultItemFileBrowser vaultItem,
-        string? host,
-        int? port,
-        VaultItemFileBrowserCredentials? credentials,
+        VaultItemFileBrowser? vaultItem = null,
+        string? host = null,
+        int? port = null,
+        VaultItemFileBrowserCredentials? credentials = null,
         FileBrowserType? fileBrowserType = null,
         FtpSecurityProtocol? ftpSecurityProtocol = null);
 

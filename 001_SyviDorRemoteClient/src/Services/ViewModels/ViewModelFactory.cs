@@ -270,13 +270,13 @@ public class ViewModelFactory(IServiceProvider serviceProvider ) : IViewModelFac
     /// </summary>
     public SaveAdHocConnectionViewModel CreateSaveAdHocConnectionViewModel(
         VaultItemType type,
-        string host,
-        int? port,
-        string url,
-        string? domain,
-        string? username,
-        string? password,
-        PrivateKeyContainer? privateKey)
+        string? host = null,
+        int? port = null,
+        string? url = null,
+        string? domain = null,
+        string? username = null,
+        string? password = null,
+        PrivateKeyContainer? privateKey = null)
     {
         return ActivatorUtilities.CreateInstance<SaveAdHocConnectionViewModel>(serviceProvider, new SaveAdHocConnectionViewModel.Args( type, host, port, url, domain, username, password, privateKey ));
     }
@@ -373,12 +373,12 @@ public class ViewModelFactory(IServiceProvider serviceProvider ) : IViewModelFac
     /// below. fileBrowserType and ftpSecurityProtocol may be null and are forwarded unchanged.
     /// </summary>
     public FileBrowserViewModel CreateFileBrowserViewModel(
-        VaultItemFileBrowser vaultItem,
-        string host,
-        int? port,
-        VaultItemFileBrowserCredentials credentials,
-        FileBrowserType? fileBrowserType,
-        FtpSecurityProtocol? ftpSecurityProtocol)
+        VaultItemFileBrowser? vaultItem = null,
+        string? host = null,
+        int? port = null,
+        VaultItemFileBrowserCredentials? credentials = null,
+        FileBrowserType? fileBrowserType = null,
+        FtpSecurityProtocol? ftpSecurityProtocol = null)
     {
         return ActivatorUtilities.CreateInstance<FileBrowserViewModel>(serviceProvider, new FileBrowserViewModel.Args( vaultItem, host, port, credentials, fileBrowserType, ftpSecurityProtocol ));
     }

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Extensions.DependencyInjection;
 using SyviDor.Remote.Client.Commands;
-using SyviDor.Remote.Client.Extensions;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Services.Dialogs;
 using SyviDor.Remote.Client.Services.ViewModels;

@@ -8,17 +8,17 @@
  */
 using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;
-using SyviDor.Remote.Client.Internal.Generated.Models.FileBrowserCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.RdpCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.WebsiteCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.SshCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.FileBrowserCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.RdpCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.WebsiteCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.SshCredential;
 using SyviDor.Remote.Client.Resources.Localization;
-using SyviDor.Remote.Client.Internal.Generated.Models.RdpGatewayCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.RdpGateway;
-using SyviDor.Remote.Client.Internal.Generated.Models.SupremoCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.TeamViewerCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.VncCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.AdditionalAppCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.RdpGatewayCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.RdpGateway;
+using static SyviDor.Remote.Client.Internal.Generated.Models.SupremoCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.TeamViewerCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.VncCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.AdditionalAppCredential;
 
 namespace SyviDor.Remote.Client.Themes.Controls;
 

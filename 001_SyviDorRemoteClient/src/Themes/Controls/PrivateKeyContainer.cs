@@ -6,8 +6,8 @@
  */
 using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;
-using SyviDor.Remote.Client.Internal.Generated.Models.FileBrowserCredential;
-using SyviDor.Remote.Client.Internal.Generated.Models.SshCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.FileBrowserCredential;
+using static SyviDor.Remote.Client.Internal.Generated.Models.SshCredential;
 
 namespace SyviDor.Remote.Client.Themes.Controls;
 

@@ -12,7 +12,6 @@ using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
-using SyviDor.Remote.Client.Views.RemoteConnections;
 
 namespace SyviDor.Remote.Client.Views.AdditionalApps;
 

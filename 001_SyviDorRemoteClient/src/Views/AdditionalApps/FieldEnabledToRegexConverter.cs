@@ -8,8 +8,8 @@
 using System.Windows.Data;
 using System.Text;
 using System.Text.RegularExpressions;
+using SyviDor.Remote.Client.Common;
 
-using SyviDor.Remote.Client.Views.RemoteConnections;
 
 namespace SyviDor.Remote.Client.Views.AdditionalApps;
 
@@ -25,23 +25,23 @@ public class FieldEnabledToRegexConverter : IMultiValueConverter
         {
             Bindings =
             {
-                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ConductorOneActiveAtATimeReadonly.ActiveItem)}.{nameof(AdditionalAppViewModel.HostEnabled)}")
+                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ScreenGroup<AdditionalAppViewModel>.ActiveItem)}.{nameof(AdditionalAppViewModel.HostEnabled)}")
                 {
                     Source = viewModel
                 },
-                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ConductorOneActiveAtATimeReadonly.ActiveItem)}.{nameof(AdditionalAppViewModel.PortEnabled)}")
+                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ScreenGroup<AdditionalAppViewModel>.ActiveItem)}.{nameof(AdditionalAppViewModel.PortEnabled)}")
                 {
                     Source = viewModel
                 },
-                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ConductorOneActiveAtATimeReadonly.ActiveItem)}.{nameof(AdditionalAppViewModel.DomainEnabled)}")
+                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ScreenGroup<AdditionalAppViewModel>.ActiveItem)}.{nameof(AdditionalAppViewModel.DomainEnabled)}")
                 {
                     Source = viewModel
                 },
-                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ConductorOneActiveAtATimeReadonly.ActiveItem)}.{nameof(AdditionalAppViewModel.UsernameEnabled)}")
+                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ScreenGroup<AdditionalAppViewModel>.ActiveItem)}.{nameof(AdditionalAppViewModel.UsernameEnabled)}")
                 {
                     Source = viewModel
                 },
-                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ConductorOneActiveAtATimeReadonly.ActiveItem)}.{nameof(AdditionalAppViewModel.PasswordEnabled)}")
+                new Binding($"{nameof(AdditionalAppManagementViewModel.AdditionalApps)}.{nameof(ScreenGroup<AdditionalAppViewModel>.ActiveItem)}.{nameof(AdditionalAppViewModel.PasswordEnabled)}")
                 {
                     Source = viewModel
                 },

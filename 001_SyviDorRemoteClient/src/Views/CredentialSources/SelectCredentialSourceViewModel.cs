@@ -50,10 +50,10 @@ public partial class SelectCredentialSourceViewModel : Screen
 
     /// <summary>
     /// Non-null only when the active source has an id and its selected tree item has an external
-    /// credential id; the item's Name is returned as Reason. Example: source id "s1" with selected
+    /// credential id, with the item's Name. Example: source id "s1" with selected
     /// item external id "c7" named "db admin" gives ("s1", "c7", "db admin").
     /// </summary>
-    public (string CredentialSourceId, string CredentialId, string Reason)? SelectedCredential
+    public (string SourceId, string ExternalId, string Name)? SelectedCredential
     {
         get
         {
@@ -135,6 +135,8 @@ public partial class SelectCredentialSourceViewModel : Screen
     }
 
     public Command OkCommand { get; }
+
+    private bool CanOk() => SelectedCredential is not null;
 
     private async Task Ok()
     {

@@ -10,12 +10,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using System.Windows;
 using SyviDor.Remote.Client.Common;
-using SyviDor.Remote.Client.Common.Validatable;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Services.Dialogs;
-using SyviDor.Remote.Client.Services.PopUps;
 using SyviDor.Remote.Shared.Extensions;
 
 namespace SyviDor.Remote.Client.Views.EmployeeGroups;
@@ -122,10 +120,10 @@ public class EmployeeGroupViewModel : Screen
     public async Task DeleteAsync()
     {
         var result = await _dialogService.ShowMessageBox(
-            titleText: Texts.EmployeeGroupsManagementView_Delete_Title,
-            messageText: Texts.EmployeeGroupsManagementView_Delete_Message.Format(DisplayName),
+            title: Texts.EmployeeGroupsManagementView_Delete_Title,
+            message: Texts.EmployeeGroupsManagementView_Delete_Message.Format(DisplayName),
             MessageBoxImage.Warning,
-            buttonTexts:
+            buttons:
             [
                 Texts.EmployeeGroupsManagementView_Delete_OkButton,
                 Texts.EmployeeGroupsManagementView_Delete_CancelButton

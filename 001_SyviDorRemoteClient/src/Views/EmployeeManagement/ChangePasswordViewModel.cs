@@ -54,7 +54,7 @@ public class ChangePasswordViewModel : Common.Screen
         // stays open; the same holds if the API call fails.
         await _employeeApiService.ChangePassword(_args.Employee.Id ?? throw new ApiClientException(), new ChangePassword { NewPassword = NewPassword });
 
-        await _dialogService.ShowMessageBox(Texts.ChangePasswordView_Success_Title, Texts.ChangePasswordView_Success_Message.Format(_args.Employee.FirstName, _args.Employee.LastName));
+        await _dialogService.ShowMessageBox(Texts.ChangePasswordView_Success_Title, Texts.ChangePasswordView_Success_Message.Format(_args.Employee.FirstName, _args.Employee.LastName), System.Windows.MessageBoxImage.Information);
 
         await TryCloseMe(true);
     }

@@ -12,7 +12,6 @@ using System.Windows;
 using System.ComponentModel;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
-using SyviDor.Remote.Client.Extensions;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;

@@ -72,11 +72,11 @@ public class LogsViewModel : Screen
         var path = await _dialogService.ShowSaveFileDialog(Texts.LogsView_FilePath_Title, Texts.LogsView_FilePath_Filter, Texts.LogsView_FilePath_DefaultFileName, ".zip");
         if (path is null)
             return;
-        await using var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create);
+        using var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create);
         foreach (var (folder, logs) in new[] { ("client", ClientLogs), ("server", ServerLogs) })
         foreach (var log in logs)
         {
-            await using var writer = new StreamWriter(await zip.CreateEntry($"{folder}/{log.FileName}").OpenAsync());
+            await using var writer = new StreamWriter(zip.CreateEntry($"{folder}/{log.FileName}").Open());
             await writer.WriteAsync(log.Text);
         }
     }

@@ -7,6 +7,16 @@
  * and password are blank and checks the entered credentials otherwise, while Logout is refused as
  * long as any screen under the shell says it cannot log out.
  */
+using System.Windows;
+using SyviDor.Remote.Client.Commands;
+using SyviDor.Remote.Client.Common;
+using SyviDor.Remote.Client.Internal.Generated.Models;
+using SyviDor.Remote.Client.Options;
+using SyviDor.Remote.Client.Resources.Localization;
+using SyviDor.Remote.Client.Services.ApiClients;
+using SyviDor.Remote.Client.Services.Dialogs;
+using SyviDor.Remote.Shared.Extensions;
+
 namespace SyviDor.Remote.Client.Views.Shell;
 
 public class CurrentUserViewModel : Screen

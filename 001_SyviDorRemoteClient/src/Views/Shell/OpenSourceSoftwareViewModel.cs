@@ -5,6 +5,11 @@
  * bound list is empty until then.
  */
 using System.Text.Json;
+using Microsoft.Extensions.Options;
+using SyviDor.Remote.Client.Common;
+using SyviDor.Remote.Client.Options;
+using SyviDor.Remote.Client.Resources.Localization;
+using SyviDor.Remote.Client.Services.OpenSourceSoftware;
 
 namespace SyviDor.Remote.Client.Views.Shell;
 

@@ -13,7 +13,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
-using SyviDor.Remote.Client.Extensions;
 using SyviDor.Remote.Client.Options;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Services.Dialogs;

@@ -82,6 +82,17 @@ public abstract class TreeItemViewModel : ViewModelBase
         set => SetValue(value);
     }
 
+    /// <summary>
+    /// Carries out tree operations such as moves; set on the root, inherited by every node below.
+    /// </summary>
+    public ITreeItemBackend Backend
+    {
+        get => _backend ?? Parent?.Backend ?? throw new InvalidOperationException("The tree has no backend.");
+        set => _backend = value;
+    }
+
+    private ITreeItemBackend? _backend;
+
     public IEnumerable<TreeItemViewModel> DescendantChildren()
     {
         // Starts from Children, so the result holds every node below this one but not this node

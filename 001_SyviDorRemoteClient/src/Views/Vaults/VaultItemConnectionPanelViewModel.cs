@@ -128,7 +128,7 @@ public abstract class VaultItemConnectionPanelViewModel : PanelViewModel, IPreve
     /// <param name="status">The status<see cref="PanelStatusType" />.</param>
     /// <param name="errorMessage">The errorMessage<see cref="string?" />.</param>
     /// <returns>The <see cref="Task" />.</returns>
-    protected async Task UpdateStatus(PanelStatusType status, string? errorMessage)
+    protected async Task UpdateStatus(PanelStatusType status, string? errorMessage = null)
     {
         ErrorMessage = errorMessage;
         // The flag is reset only on Connecting and stays true through a later Error. Connecting →

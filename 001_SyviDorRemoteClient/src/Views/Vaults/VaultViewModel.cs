@@ -15,7 +15,7 @@ using SyviDor.Remote.Shared.Extensions;
 
 namespace SyviDor.Remote.Client.Views.Vaults;
 
-public class VaultViewModel : Screen
+public class VaultViewModel : Screen, ITreeItemBackend
 {
     public SyviDorObservableCollection<TreeItemViewModel> TreeItems { get; } = [];
     public SyviDorObservableCollection<TreeItemViewModel> SelectedTreeItems { get; } = [];
@@ -24,8 +24,10 @@ public class VaultViewModel : Screen
     private readonly IMessenger _messenger;
     private readonly IActiveConnectionsHubClient _activeConnectionsHubClient;
     private readonly IUserExperienceService _userExperienceService;
+    private readonly IVaultFolderApiService _vaultFolderApiService;
+    private readonly IVaultItemApiService _vaultItemApiService;
 
-    public VaultViewModel(IVaultApiService vaultApiService,
+    public VaultViewModel(IVaultApiService vaultApiService, IVaultFolderApiService vaultFolderApiService, IVaultItemApiService vaultItemApiService,
         IMessenger messenger,
         IActiveConnectionsHubClient activeConnectionsHubClient,
         IUserExperienceService userExperienceService, Vault vault)
@@ -34,6 +36,8 @@ public class VaultViewModel : Screen
         _messenger = messenger;
         _activeConnectionsHubClient = activeConnectionsHubClient;
         _userExperienceService = userExperienceService;
+        _vaultFolderApiService = vaultFolderApiService;
+        _vaultItemApiService = vaultItemApiService;
 
         Vault = vault;
         DisplayName = vault.Name;
@@ -58,7 +62,7 @@ public class VaultViewModel : Screen
         // Add root as visible, this way we can determine if the user can save an item.
         if (vaultHierarchy.Folders != null)
         {
-            TreeItems.ReplaceAllWith([new VaultTreeItemViewModel(vaultHierarchy, _userExperienceService)]);
+            TreeItems.ReplaceAllWith([new VaultTreeItemViewModel(vaultHierarchy, _userExperienceService) { Backend = this }]);
 
             // Expanded state comes from user options keyed by folder id; ids of folders no longer
             // in the tree simply never match.
@@ -107,5 +111,22 @@ public class VaultViewModel : Screen
 
             treeItem.ConnectedEmployees.ReplaceAllWith(employees);
         }
+    }
+
+    /// <summary>
+    /// Moves a folder or item below newParent (a vault root or a folder) on the server, then lets the
+    /// tree reload. The server keeps no order among siblings, so position is not sent.
+    /// </summary>
+    public async Task MoveTreeItem(TreeItemViewModel item, TreeItemViewModel newParent, int position)
+    {
+        var vaultId = Vault.Id;
+        var folderId = newParent is FolderTreeItemViewModel ? newParent.Id : null;
+        if (item is FolderTreeItemViewModel)
+            await _vaultFolderApiService.UpdateVaultFolder(item.Id, new UpdateVaultFolder { NewVault = new UpdateVaultFolderVaultUpdateValue { HasValue = true, Value = new UpdateVaultFolderVault { VaultId = vaultId, ParentFolderId = folderId } } });
+        else if (item is ItemTreeItemViewModel && folderId is not null)
+            await _vaultItemApiService.UpdateVaultItem(item.Id, new UpdateVaultItem { NewVault = new UpdateVaultItemVaultUpdateValue { HasValue = true, Value = new UpdateVaultItemVault { VaultId = vaultId, VaultFolderId = folderId } } });
+        else
+            return;
+        _messenger.Send(new VaultChangedMessage());
     }
 }

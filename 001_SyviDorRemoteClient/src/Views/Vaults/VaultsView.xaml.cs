@@ -161,6 +161,13 @@ namespace SyviDor.Remote.Client.Views.Vaults
             e.Handled = true;
         }
 
+        private void VaultTreeViewControl_OnDragRecordOver(object sender, DragRecordOverEventArgs e)
+        {
+            // Shows the no-drop cursor wherever the drop handler would refuse the move.
+            e.Effects = CanMoveFolderOrItem(e.SourceRecord as TreeItemViewModel, e.TargetRecord as TreeItemViewModel, e.IsFromOutside) ? DragDropEffects.Move : DragDropEffects.None;
+            e.Handled = true;
+        }
+
         private async void VaultTreeViewControl_OnDropRecord(object sender, DropRecordEventArgs e)
         {
             var sourceRecord = (TreeItemViewModel)e.SourceRecord;

@@ -22,7 +22,6 @@ using SyviDor.Remote.Client.Services.Messengers;
 using SyviDor.Remote.Client.Services.Tools;
 using SyviDor.Remote.Client.Services.UserExperience;
 using SyviDor.Remote.Client.Services.ViewModels;
-using SyviDor.Remote.Client.ViewModels;
 using SyviDor.Remote.Client.Views.Imports;
 using SyviDor.Remote.Client.Views.Vaults.Dialogs;
 using SyviDor.Remote.Client.Views.Vaults.Panels;
@@ -853,7 +852,7 @@ public class VaultsViewModel : Screen
         var item = Vaults.ActiveItem.SelectedTreeItems.First();
         // The tree node's type enabled the command, but the fetched item's concrete class decides.
         // A non-RDP item throws NotImplementedException.
-        var (vaultItem, _, _) = await _vaultItemApiService.GetVaultItem(item.Id);
+        var (vaultItem, _) = await _vaultItemApiService.GetVaultItem(item.Id);
 
         if (vaultItem is VaultItemRdp rdp)
         {
@@ -1032,7 +1031,7 @@ public class VaultsViewModel : Screen
 
         // The host is read from the fetched item rather than the tree node. The switch dispatches
         // on the item's concrete class.
-        var (vaultItem, _, _) = await _vaultItemApiService.GetVaultItem(item.Id);
+        var (vaultItem, _) = await _vaultItemApiService.GetVaultItem(item.Id);
 
         var host = vaultItem switch
         {
@@ -1277,7 +1276,7 @@ public class VaultsViewModel : Screen
     {
         var item = Vaults.ActiveItem.SelectedTreeItems.First() as ItemTreeItemViewModel;
         // The host comes from the fetched item. The tools service receives only the host string.
-        var (vaultItem, _, _) = await _vaultItemApiService.GetVaultItem(item!.Id);
+        var (vaultItem, _) = await _vaultItemApiService.GetVaultItem(item!.Id);
         var host = vaultItem switch
         {
             VaultItemRdp rdp => rdp.Host,
@@ -1391,7 +1390,7 @@ public class VaultsViewModel : Screen
         var item = Vaults.ActiveItem.SelectedTreeItems.OfType<ItemTreeItemViewModel>().First();
         // The shortcut is built from the fetched item, and the success box shows the fetched
         // item's name, not the tree node's.
-        var (vaultItem, vaultName, folderName) = await _vaultItemApiService.GetVaultItem(item.Id);
+        var (vaultItem, _) = await _vaultItemApiService.GetVaultItem(item.Id);
 
         await _desktopShortcutService.CreateDesktopShortcut(vaultItem);
 
@@ -1640,7 +1639,7 @@ public class VaultsViewModel : Screen
         // empty string.
         foreach (var openVaultItem in openedVaultItems)
         {
-            var (vaultItem, _, _) = await _vaultItemApiService.GetVaultItem(
+            var (vaultItem, _) = await _vaultItemApiService.GetVaultItem(
                 openVaultItem.Id ?? string.Empty
             );
 

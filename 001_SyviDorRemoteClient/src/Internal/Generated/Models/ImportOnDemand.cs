@@ -8,6 +8,7 @@ namespace SyviDor.Remote.Client.Internal.Generated.Models {
     using global::System;
     using global::System.Collections.Generic;
     using global::Microsoft.Kiota.Abstractions.Serialization;
+    using global::Microsoft.Kiota.Abstractions.Extensions;
     using global::System.Linq;
     using System.CodeDom.Compiler;
     using global::SyviDor.Remote.Client.Internal.Generated.Models;

@@ -285,6 +285,8 @@ public partial class AdHocConnectionViewModel : Screen
 
     public Command OkCommand { get; }
 
+    private bool CanOk() => Type is not null;
+
     /// <summary>
     /// A blank host, URL or ID makes Ok return early without closing, so the dialog stays open and
     /// no result is set. Otherwise the branch fetches a credential, stores its tuple and falls

@@ -9,7 +9,6 @@
 using System.Windows;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
-using SyviDor.Remote.Client.Helpers.ExceptionHandlers;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;

@@ -69,6 +69,8 @@ public partial class SaveAdHocConnectionViewModel : Screen
 
     public Command OkCommand { get; }
 
+    private bool CanOk() => !string.IsNullOrWhiteSpace(Name) && SelectVaultChildViewModel?.SelectedItemIds is { VaultId: not null };
+
     private async Task Ok()
     {
         // Assumes the selector has a selection, because the null-forgiving Value throws if

@@ -17,7 +17,6 @@ using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Services.Dialogs;
 using SyviDor.Remote.Client.Services.ViewModels;
 using SyviDor.Remote.Client.ViewComponents;
-using SyviDor.Remote.Client.Views.Controls;
 
 namespace SyviDor.Remote.Client.Views.Vaults.Panels;
 

@@ -6,7 +6,6 @@
 using System.Threading.Tasks;
 using SyviDor.Remote.Client.Commands;
 using SyviDor.Remote.Client.Common;
-using SyviDor.Remote.Client.Extensions;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Services.ApiClients;

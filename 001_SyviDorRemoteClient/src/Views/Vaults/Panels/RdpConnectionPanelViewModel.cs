@@ -34,6 +34,7 @@ using SyviDor.Remote.Shared.Helpers;
 using RoyalApps.Community.Rdp.WinForms.Controls;
 using Windows.Win32.UI.Input.KeyboardAndMouse;
 using RdpOptions = SyviDor.Remote.Client.Options.RdpOptions;
+using Localization = SyviDor.Remote.Client.Resources.Localization;
 
 namespace SyviDor.Remote.Client.Views.Vaults.Panels;
 
@@ -754,7 +755,7 @@ public partial class RdpConnectionPanelViewModel : VaultItemConnectionPanelViewM
         // item throws.
         ArgumentNullException.ThrowIfNull(vaultItem);
 
-        var credentials = await _vaultItemApiService.GetVaultItemCredentials(vaultItem.Id);
+        var credentials = (VaultItemRdpCredentials)await _vaultItemApiService.GetVaultItemCredentials(vaultItem.Id);
         if (!string.IsNullOrWhiteSpace(credentials.Username) && !string.IsNullOrWhiteSpace(credentials.Password))
         {
             return credentials;

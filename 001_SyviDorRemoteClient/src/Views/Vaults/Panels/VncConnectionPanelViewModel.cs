@@ -22,7 +22,6 @@ using SyviDor.Remote.Client.Services.ViewModels;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Views.Vaults.Dialogs;
-using TaskExtensions = SyviDor.Remote.Client.Common.TaskExtensions;
 
 namespace SyviDor.Remote.Client.Views.Vaults.Panels;
 
@@ -171,10 +170,10 @@ public class VncConnectionPanelViewModel : VaultItemConnectionPanelViewModel
             var connection = await _vncClient.ConnectAsync(connectParameters);
             RfbConnection = connection;
 
-            // The returned value is discarded; when the connection state later becomes Closed, for
+            // When the connection state later becomes Closed, for
             // example because the server ends the session, the panel shows a connection-lost error
             // while the connection object is kept.
-            _ = RfbConnection.OnChanged(nameof(RfbConnection.ConnectionState), async () =>
+            RfbConnection.OnChanged(nameof(RfbConnection.ConnectionState), async () =>
             {
                 if (RfbConnection.ConnectionState == PhyVnc.ConnectionState.Closed)
                     await UpdateStatus(PanelStatusType.Error, Texts.VncConnectionPanelView_ConnectionLost);
@@ -360,7 +359,7 @@ public class VncConnectionPanelViewModel : VaultItemConnectionPanelViewModel
         ArgumentNullException.ThrowIfNull(_args.VaultItem);
         return (Internal.Generated.Models.VaultItemVncCredentials)await _vaultItemApiService.GetVaultItemCredentials(
             _args.VaultItem.Id,
-            secretRetrieveReason: null);
+            data: null);
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ using System;
 using System.Text.Json;
 using System.Threading.Tasks;
 using SyviDor.Remote.Client.Internal.Generated.Models;
-using SyviDor.Remote.Client.Services;
+using ApiClients = SyviDor.Remote.Client.Services.ApiClients;
 
 namespace SyviDor.Remote.Client.Views.Vaults.Panels;
 public class WebsiteCredentialHelper

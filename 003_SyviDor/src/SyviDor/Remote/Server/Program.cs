@@ -1,4 +1,5 @@
 using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Text.Json.Serialization.Metadata;
 using JasperFx.CodeGeneration;
 using Marten;
@@ -42,6 +43,8 @@ public class Program
     public static WebApplication CreateApp(string[] args)
     {
         var builder = WebApplication.CreateBuilder(args);
+        // Serves wwwroot and the packages' _content from the build output too, not only from a published folder.
+        builder.WebHost.UseStaticWebAssets();
         var configuration = builder.Configuration;
         var services = builder.Services;
 
@@ -84,6 +87,7 @@ public class Program
             if (DatabaseOptions.ConnectionStringIsFallback(connectionString))
                 options.ResourceMigrationFailureMode = JasperFx.ResourceMigrationFailureMode.ContinueOnFailures;
             options.CodeGeneration.TypeLoadMode = TypeLoadMode.Auto;
+            options.Policies.AutoApplyTransactions();
         });
         services.AddWolverineHttp();
 
@@ -118,11 +122,24 @@ public class Program
         services.AddEndpointsApiExplorer();
         services.AddSwaggerGen(options =>
         {
-            options.CustomSchemaIds(type => type.Name);
+            // Default ids name generics by their arguments (AdditionalAppCreationResponse); subtypes and "$type" come from the JSON polymorphism.
+            JsonSerializerOptions poly = new();
+            MartenJsonSerialization.ConfigureJsonSerializer(poly);
+            JsonDerivedType? Derived(Type t) => t.BaseType is { } b && b != typeof(object) ? poly.GetTypeInfo(b).PolymorphismOptions?.DerivedTypes.FirstOrDefault(d => d.DerivedType == t) : null;
+            options.UseAllOfForInheritance();
+            options.UseOneOfForPolymorphism();
+            options.SelectSubTypesUsing(t => t.Assembly != typeof(Program).Assembly ? [] : t.Assembly.GetTypes().Where(s => s.IsSubclassOf(t)));
+            options.SelectDiscriminatorNameUsing(t => t.IsAbstract && poly.GetTypeInfo(t).PolymorphismOptions != null ? "$type" : null);
+            options.SelectDiscriminatorValueUsing(t => Derived(t)?.TypeDiscriminator as string);
             options.OperationFilter<EnsureProblemDetailsForErrors>();
             options.OperationFilter<FixAuthInOperations>();
             options.OperationFilter<FixTagsFilter>();
+            options.SchemaFilter<ApiJsonContractFilter>();
+            options.DocumentFilter<ActiveConnectionsStateSchema>();
         });
+        // Document the API's own JSON options (enums as strings), not MVC's.
+        services.AddTransient<Swashbuckle.AspNetCore.SwaggerGen.ISerializerDataContractResolver>(sp => new Swashbuckle.AspNetCore.SwaggerGen.JsonSerializerDataContractResolver(
+            sp.GetRequiredService<Microsoft.Extensions.Options.IOptions<Microsoft.AspNetCore.Http.Json.JsonOptions>>().Value.SerializerOptions));
 
         services.AddSingleton(TimeProvider.System);
         services.AddSingleton<IPersistedCryptoService, PersistedCryptoService>();

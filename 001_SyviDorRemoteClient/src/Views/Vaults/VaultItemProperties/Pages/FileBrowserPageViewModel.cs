@@ -12,7 +12,6 @@ using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Themes.Controls;
-using SyviDor.Remote.Client.Views.Desktop;
 
 namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages;
 

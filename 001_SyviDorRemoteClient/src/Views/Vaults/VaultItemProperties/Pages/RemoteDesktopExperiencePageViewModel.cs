@@ -40,8 +40,8 @@ public class RemoteDesktopExperiencePageViewModel : PropertiesPageViewModel
 						VisualStyles = true;
 						break;
 
-					case RdpNetworkConnectionType.SatelliteOrBroadbandHigh:
-					case RdpNetworkConnectionType.Wan:
+					case RdpNetworkConnectionType.Satellite: case RdpNetworkConnectionType.BroadbandHigh:
+					case RdpNetworkConnectionType.WAN:
 						Wallpaper = false;
 						FontSmoothing = false;
 						DesktopComposition = true;
@@ -50,7 +50,7 @@ public class RemoteDesktopExperiencePageViewModel : PropertiesPageViewModel
 						VisualStyles = true;
 						break;
 
-					case RdpNetworkConnectionType.LanOrBroadbandHigh:
+					case RdpNetworkConnectionType.LAN:
 					case RdpNetworkConnectionType.AutoDetect:
 						Wallpaper = true;
 						FontSmoothing = true;

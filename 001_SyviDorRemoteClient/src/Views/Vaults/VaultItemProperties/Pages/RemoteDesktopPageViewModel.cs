@@ -137,16 +137,16 @@ namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages
                 _ => Texts.RemoteDesktopPageView_WhichCredentials_None
             };
 
-            // The formatted title text is passed as message. The caption carries the description,
-            // a blank line and the fixed note.
+            // The formatted title text is the title. The message carries the description, a blank
+            // line and the fixed note.
             await _dialogService.ShowMessageBox(
-                message: Texts.RemoteDesktopPageView_WhichCredentials_Title.Format(ParentVaultItemPropertiesViewModel.VaultItem.Name),
-                caption: $"""
+                title: Texts.RemoteDesktopPageView_WhichCredentials_Title.Format(ParentVaultItemPropertiesViewModel.VaultItem.Name),
+                message: $"""
                     {credentialsDescription}
                                 
                     {Texts.RemoteDesktopPageView_WhichCredentials_Note}
                     """,
-                image: MessageBoxImage.Information);
+                icon: MessageBoxImage.Information);
         }
 
         protected override Task OnInitializeAsync()

@@ -80,7 +80,7 @@ namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages
                     vaultItemId: ParentVaultItemPropertiesViewModel.VaultItem.Id!,
                     employeeId: null,
                     page: desiredPage,
-                    takeCount: takeCount);
+                    pageSize: takeCount);
 
                 var viewModels = logs.Select(log => new SessionLogViewModel(log, _allEmployees)).Cast<object>().ToArray();
                 return new FetchRowsResult(viewModels, true);

@@ -10,7 +10,6 @@ using SyviDor.Remote.Client.Common;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;
-using SyviDor.Remote.Client.Resources.Themes;
 using SyviDor.Remote.Client.Services.ApiClients;
 using SyviDor.Remote.Client.Themes.Controls;
 

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using SyviDor.Remote.Client.Internal.Generated.Models;
 using SyviDor.Remote.Client.Resources;
 using SyviDor.Remote.Client.Resources.Localization;
-using SyviDor.Remote.Client.Resources.Themes;
 using SyviDor.Remote.Client.Views.Vaults.Panels;
 
 namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages;

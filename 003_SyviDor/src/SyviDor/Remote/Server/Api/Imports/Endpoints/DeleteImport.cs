@@ -5,12 +5,14 @@ using Microsoft.AspNetCore.Authorization;
 using SyviDor.Remote.Server.Api.EmployeeGroups.Entities;
 using SyviDor.Remote.Server.Api.Employees.Entities;
 using SyviDor.Remote.Server.Api.Imports.Entities;
+using SyviDor.Remote.Server.Api.VaultFolders.Entities;
+using SyviDor.Remote.Server.Api.VaultItems.Entities;
 using Wolverine.Http;
 using Wolverine.Http.Marten;
 
 namespace SyviDor.Remote.Server.Api.Imports.Endpoints;
 
-public record DeleteImport;
+public record DeleteImport(bool? DeleteImportedData);
 
 public static class DeleteImportEndpoint
 {
@@ -26,6 +28,11 @@ public static class DeleteImportEndpoint
             .Set(e => e.ImportId, null).Set(e => e.ImportExternalId, null).Set(e => e.ImportData, null);
         session.Patch<EmployeeGroup>(g => g.ImportId == import.Id && g.MaybeDeleted())
             .Set(g => g.ImportId, null).Set(g => g.ImportExternalId, null).Set(g => g.ImportData, null);
+        if (request.DeleteImportedData == true)
+        {
+            session.DeleteWhere<VaultFolder>(f => f.ImportId == import.Id);
+            session.DeleteWhere<VaultItem>(i => i.ImportId == import.Id);
+        }
         session.Delete(import);
         return Task.CompletedTask;
     }

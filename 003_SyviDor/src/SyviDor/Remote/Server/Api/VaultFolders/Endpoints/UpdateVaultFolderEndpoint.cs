@@ -53,7 +53,7 @@ public static class UpdateVaultFolderEndpoint
             // The folder must not move under one of its own descendants, which would form a cycle.
             IReadOnlyCollection<VaultFolder> childFolder =
                 await session.AdvancedSql.GetAllChildFolders(folder.Id, true, true);
-            if (childFolder.Contains(parentFolder))
+            if (childFolder.Any(f => f.Id == parentFolder.Id))
             {
                 return new ProblemDetails
                     { Detail = $"Parent vaultfolder '{parentFolder.Id}' is a child of folder '{folder.Id}'.", Status = 400 };
@@ -99,7 +99,7 @@ public static class UpdateVaultFolderEndpoint
 
                 IReadOnlyCollection<VaultFolder> childFolder =
                     await session.AdvancedSql.GetAllChildFolders(folder.Id, true, true);
-                if (childFolder.Contains(parentFolder))
+                if (childFolder.Any(f => f.Id == parentFolder.Id))
                 {
                     return new ProblemDetails
                     {

@@ -9,4 +9,4 @@ namespace SyviDor.Remote.Server.Api.Vaults.Endpoints;
 /// Request body for creating a vault. As a positional record, both values are set at construction
 /// and compared by value.
 /// </summary>
-public record CreateVault(string Name, string Description);
+public record CreateVault(string Name, string? Description);

@@ -122,9 +122,9 @@ public class GetVaultItemCredentialsEndpoint
         }
 
         // The gateway is chosen separately from the main credential. An entry counts only if its
-        // gateway is usable by IsRdpGatewayEmpty. Its own credential may still be null, which
-        // leaves the gateway username and password null.
-        var rdpGateway = GatewayAndCredentialsSortedByPriority(item, allFolders).FirstOrDefault(f => f.Item2 is not null && !IsRdpGatewayEmpty(f.Item2));
+        // gateway is usable by IsRdpGatewayEmpty; a personal entry only if the caller has a
+        // personal credential there, so the shared credential of that gateway comes next.
+        var rdpGateway = GatewayAndCredentialsSortedByPriority(item, allFolders).FirstOrDefault(f => f.Item2 is not null && !IsRdpGatewayEmpty(f.Item2) && (f.Item1 is not null || f.Item5 != true));
 
         return new VaultItemRdpCredentials()
         {
@@ -270,6 +270,7 @@ public class GetVaultItemCredentialsEndpoint
             PrivateKeyFileName = foundCredentials.Item1.PrivateKey?.FileName,
             PrivateKey = await ResolveFile(foundCredentials.Item1.PrivateKey?.FileId, request),
             Username = await ResolveUsername(foundCredentials.Item1.Username, foundCredentials.Item1.Password, request),
+            AccountName = request.ResolveUsername() ? foundCredentials.Item1.AccountName : null,
             Password = await ResolvePassword(foundCredentials.Item1.Password, foundCredentials.Item2, request),
         };
     }
