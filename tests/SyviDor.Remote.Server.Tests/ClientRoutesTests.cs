@@ -10,10 +10,10 @@ public class ClientRoutesTests(ServerFixture server)
 {
     /// <summary>Each URL template and HTTP method in the client's generated request builders is in the server's OpenAPI document.</summary>
     [Fact]
-    public async Task Client_request_builders_call_only_documented_routes([CallerFilePath] string source = "")
+    public async Task Client_request_builders_call_only_documented_routes()
     {
         var paths = (await server.CreateClient().GetFromJsonAsync<JsonElement>("/swagger/v1/swagger.json")).GetProperty("paths");
-        var root = new DirectoryInfo(Path.GetDirectoryName(source)!);
+        var root = new DirectoryInfo(Path.GetDirectoryName(SourceFile())!);
         while (!File.Exists(Path.Combine(root.FullName, "SyviDor.sln")))
             root = root.Parent!;
         var builders = Directory.GetFiles(Path.Combine(root.FullName, "001_SyviDorRemoteClient/src/Internal/Generated/Api"), "*.cs", SearchOption.AllDirectories);
@@ -28,4 +28,6 @@ public class ClientRoutesTests(ServerFixture server)
         Assert.True(builders.Length > 40, "no request builders found");
         Assert.Empty(missing);
     }
+
+    private static string SourceFile([CallerFilePath] string path = "") => path;
 }

@@ -105,9 +105,11 @@ public class ImportTests(ServerFixture server)
         var root = (await Hierarchy(client, vault)).EnumerateArray().Single();
         var portal = root.GetProperty("subFolders")[0].GetProperty("items").EnumerateArray().Single();
         var credentials = await CredentialSourceTests.Ok(client, $"/api/vaultitems/{portal.GetProperty("id")}/actions/get-credentials", new { dryRun = false, totpOnly = false });
+        await client.Call("DELETE", $"/api/imports/{id}", new { deleteImportedData = true });
+        var deleted = (await client.Call("GET", $"/api/vaultitems/{portal.GetProperty("id")}")).Status;
         await client.Call("DELETE", $"/api/vaults/{vault}");
-        await client.Call("DELETE", $"/api/imports/{id}", new { });
 
+        Assert.Equal(HttpStatusCode.NotFound, deleted);
         Assert.Equal((true, "1 items imported from the Pleasant Password Server."), (result.GetProperty("successful").GetBoolean(), result.GetProperty("message").GetString()));
         Assert.Equal(("Root", "Servers", "Web portal", "Website"), (root.GetProperty("name").GetString(), root.GetProperty("subFolders")[0].GetProperty("name").GetString(),
             portal.GetProperty("name").GetString(), portal.GetProperty("type").GetString()));
