@@ -42,6 +42,40 @@ namespace RoyalApps.Community.Rdp.WinForms.Configuration
         public GatewayUsageMethod GatewayUsageMethod { get; set; }
         public GatewayProfileUsageMethod GatewayProfileUsageMethod { get; set; }
         public GatewayCredentialSource GatewayCredentialSource { get; set; }
+        public bool ConnectToConsole { get; set; }
+        public bool AutoScaling { get; set; }
+        public bool AudioCaptureRedirection { get; set; }
+        public bool VideoPlaybackRedirection { get; set; }
+        public bool KeyboardShortcutRedirection { get; set; }
+        public bool PrinterRedirection { get; set; }
+        public bool SerialPortRedirection { get; set; }
+        public bool LocationRedirection { get; set; }
+        public bool CameraRedirection { get; set; }
+        public bool DevicesRedirection { get; set; }
+        public bool ClipboardRedirection { get; set; }
+        public bool SmartCardRedirection { get; set; }
+        public bool DriveRedirection { get; set; }
+        public bool Wallpaper { get; set; }
+        public bool FontSmoothing { get; set; }
+        public bool DesktopComposition { get; set; }
+        public bool FullWindowDrag { get; set; }
+        public bool MenuAnimations { get; set; }
+        public bool VisualStyles { get; set; }
+        public bool BitmapCaching { get; set; }
+        public bool AutoReconnect { get; set; }
+        public bool AutoDetectBandwidth { get; set; }
+        public bool Compression { get; set; }
+        public bool KeepAlive { get; set; }
+        public bool GatewayCredentialSharing { get; set; }
+        public int DesktopWidth { get; set; }
+        public int DesktopHeight { get; set; }
+        public int InitialScalingLevel { get; set; }
+        public int KeepAliveInterval { get; set; }
+        public string DrivesToRedirect { get; set; }
+        public string GatewayHostname { get; set; }
+        public string GatewayDomain { get; set; }
+        public string GatewayUsername { get; set; }
+        public SensitiveString GatewayPassword { get; set; }
     }
 }
 

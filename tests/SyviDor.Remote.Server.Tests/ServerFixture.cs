@@ -18,6 +18,7 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
     public static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
 
     public string DatabaseName { get; } = "syvidor_test_" + Guid.NewGuid().ToString("N");
+    public Dictionary<string, string> Settings { get; }
 
     public ServerFixture()
     {
@@ -30,14 +31,13 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
             command.ExecuteNonQuery();
         }
 
-        Environment.SetEnvironmentVariable("Database__Host", host);
-        Environment.SetEnvironmentVariable("Database__Port", "5432");
-        Environment.SetEnvironmentVariable("Database__Username", "postgres");
-        Environment.SetEnvironmentVariable("Database__Password", password);
-        Environment.SetEnvironmentVariable("Database__Database", DatabaseName);
-        Environment.SetEnvironmentVariable("Application__MasterKey", "test-master-key-0123456789-test-master-key-0123456789-abcdefghij");
-        Environment.SetEnvironmentVariable("SetupAdminUser__EmailAddress", AdminEmail);
-        Environment.SetEnvironmentVariable("SetupAdminUser__Password", AdminPassword);
+        // Settings of this server only (not process-wide), so a server started without them (SetupServer) has no database.
+        Settings = new()
+        {
+            ["Database:Host"] = host, ["Database:Port"] = "5432", ["Database:Username"] = "postgres", ["Database:Password"] = password,
+            ["Database:Database"] = DatabaseName, ["Application:MasterKey"] = "test-master-key-0123456789-test-master-key-0123456789-abcdefghij",
+            ["SetupAdminUser:EmailAddress"] = AdminEmail, ["SetupAdminUser:Password"] = AdminPassword
+        };
         Environment.SetEnvironmentVariable("Microsoft365__GraphBaseUrl", $"https://127.0.0.1:{StandIn.GraphPort}/v1.0");
         Environment.SetEnvironmentVariable("Microsoft365__AuthorityHost", $"https://127.0.0.1:{StandIn.GraphPort}");
     }
@@ -46,6 +46,8 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
     {
         builder.UseEnvironment("Testing");
         builder.UseContentRoot(AppContext.BaseDirectory);
+        foreach (var (key, value) in Settings)
+            builder.UseSetting(key, value);
     }
 
     /// <summary>A client logged in through POST /api/auth/login with the bearer token it returns.</summary>
@@ -93,7 +95,7 @@ public static class JsonApi
     /// <summary>Reads one value from the test database, for checks only.</summary>
     public static async Task<object?> Scalar(this ServerFixture server, string sql, params object[] args)
     {
-        await using var connection = new NpgsqlConnection($"Host={Environment.GetEnvironmentVariable("Database__Host")};Username=postgres;Password={Environment.GetEnvironmentVariable("Database__Password")};Database={server.DatabaseName}");
+        await using var connection = new NpgsqlConnection($"Host={server.Settings["Database:Host"]};Username=postgres;Password={server.Settings["Database:Password"]};Database={server.DatabaseName}");
         await connection.OpenAsync();
         await using var command = new NpgsqlCommand(sql, connection);
         foreach (var arg in args) command.Parameters.Add(new NpgsqlParameter { Value = arg });
