@@ -50,6 +50,16 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
             builder.UseSetting(key, value);
     }
 
+    public override async ValueTask DisposeAsync()
+    {
+        await base.DisposeAsync();
+        NpgsqlConnection.ClearAllPools();
+        await using var connection = new NpgsqlConnection($"Host={Settings["Database:Host"]};Username=postgres;Password={Settings["Database:Password"]};Database=postgres");
+        await connection.OpenAsync();
+        await using var command = new NpgsqlCommand($"DROP DATABASE IF EXISTS \"{DatabaseName}\" WITH (FORCE)", connection);
+        await command.ExecuteNonQueryAsync();
+    }
+
     /// <summary>A client logged in through POST /api/auth/login with the bearer token it returns.</summary>
     public async Task<HttpClient> LoginAsync(string email = AdminEmail, string password = AdminPassword)
     {
