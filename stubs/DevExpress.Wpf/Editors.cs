@@ -270,7 +270,8 @@ namespace DevExpress.Xpf.Grid
         public string TreeViewFieldName { get; set; }
         public bool AllowDragDrop { get; set; }
         public object CurrentItem { get; set; }
-        public IList SelectedItems { get; set; } = new ObservableCollection<object>();
+        public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register(nameof(SelectedItems), typeof(IList), typeof(TreeViewControl));
+        public IList SelectedItems { get => (IList)GetValue(SelectedItemsProperty); set => SetValue(SelectedItemsProperty, value); }
         public FilterCondition SearchPanelFindFilter { get; set; }
         public bool SearchPanelAllowFilter { get; set; } = true;
         public string SearchString { get; set; }

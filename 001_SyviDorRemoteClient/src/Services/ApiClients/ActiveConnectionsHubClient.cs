@@ -220,6 +220,8 @@ public class ActiveConnectionsHubClient : IActiveConnectionsHubClient, IDisposab
     /// </summary>
     private async void OnCredentialsChanged(CredentialsChangedMessage message)
     {
+        // Another user (or none) on the same server must not keep the old user's hub connection.
+        _baseUrl = null;
         await ConnectToServer();
     }
 
