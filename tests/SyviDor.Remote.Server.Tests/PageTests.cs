@@ -53,6 +53,9 @@ public class PageTests(ServerFixture server)
         Assert.Equal(HttpStatusCode.OK, login.Status);
         Assert.True(await restarted.Setup.IsCompleted());
         Directory.Delete(folder, true);
+        await using var connection = new Npgsql.NpgsqlConnection($"Host={Host};Username=postgres;Password={Password};Database=postgres");
+        await connection.OpenAsync();
+        await new Npgsql.NpgsqlCommand($"DROP DATABASE \"{name.ToLowerInvariant()}\" WITH (FORCE)", connection).ExecuteNonQueryAsync();
     }
 
     [Fact]
