@@ -140,7 +140,9 @@ public class PageTests(ServerFixture server)
 
         Assert.Equal("/about", response.Headers.Location?.OriginalString);
         Assert.StartsWith(".AspNetCore.Culture=c%3Dde%7Cuic%3Dde", response.Headers.GetValues("Set-Cookie").Single());
-        Assert.Contains("<html lang=\"de\">", await client.GetStringAsync("/about"));
+        var page = await client.GetStringAsync("/about");
+        Assert.Contains("<html lang=\"de\">", page);
+        Assert.Contains(">Kontakt<", page);
     }
 
     [Theory]
