@@ -222,7 +222,10 @@ namespace DevExpress.Xpf.Docking
     public class DocumentGroup : LayoutGroup
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(DocumentGroup));
+        public static readonly DependencyProperty ItemContentTemplateProperty = DependencyProperty.Register(nameof(ItemContentTemplate), typeof(DataTemplate), typeof(DocumentGroup));
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        // The template for the content of the panel made for each ItemsSource item.
+        public DataTemplate ItemContentTemplate { get => (DataTemplate)GetValue(ItemContentTemplateProperty); set => SetValue(ItemContentTemplateProperty, value); }
     }
 
     public class DockController

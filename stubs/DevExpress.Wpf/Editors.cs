@@ -1,5 +1,7 @@
 // Stand-in for DevExpress WPF (not served here): only the members this client calls.
 // Xpf.Editors, Xpf.Grid, Xpf.LayoutControl and Xpf.Data parts.
+// TableView.ExportToXlsx does not draw anything: it hands the grid's rows (ItemsSource, one column per
+// GridColumn.FieldName) on to the Open XML SDK (DocumentFormat.OpenXml), which writes the .xlsx file.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -10,6 +12,9 @@ using System.Windows.Media;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid.TreeList;
+using OpenXml = DocumentFormat.OpenXml;
+using OpenXmlPackaging = DocumentFormat.OpenXml.Packaging;
+using Xlsx = DocumentFormat.OpenXml.Spreadsheet;
 
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors")]
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors.Settings")]
@@ -59,6 +64,7 @@ namespace DevExpress.Xpf.Editors
     {
         public string Text { get => EditValue?.ToString(); set => EditValue = value; }
         public int SelectionStart { get; set; }
+        public bool AcceptsReturn { get; set; }
     }
 
     public class ButtonEdit : TextEdit;
@@ -179,6 +185,7 @@ namespace DevExpress.Xpf.Grid
     public class GridColumn : FrameworkContentElement
     {
         public string FieldName { get; set; }
+        public object Header { get; set; }
         public ComboBoxEditSettings EditSettings { get; set; }
     }
 
@@ -187,7 +194,87 @@ namespace DevExpress.Xpf.Grid
     public class TableView : Control
     {
         public event EventHandler<RowDoubleClickEventArgs> RowDoubleClick;
-        public void ExportToXlsx(string filePath) => throw new NotSupportedException("DevExpress export is not available in this build.");
+
+        // The grid whose View this is (set by GridControl.View).
+        public GridControl Grid { get; internal set; }
+
+        // Writes one header row (column Header, else FieldName) and one row per item of the grid's
+        // ItemsSource, with one cell per column read from the item's FieldName property path.
+        public void ExportToXlsx(string filePath)
+        {
+            if (Grid is null)
+                throw new InvalidOperationException("The view is not attached to a grid.");
+            XlsxExport.Write(filePath, Grid.Columns, Grid.ItemsSource as IEnumerable);
+        }
+    }
+
+    // The .xlsx writing itself, through the Open XML SDK.
+    internal static class XlsxExport
+    {
+        const uint DateStyle = 1, HeaderStyle = 2;
+
+        public static void Write(string filePath, IList<GridColumn> columns, IEnumerable rows)
+        {
+            using var document = OpenXmlPackaging.SpreadsheetDocument.Create(filePath, OpenXml.SpreadsheetDocumentType.Workbook);
+            var workbookPart = document.AddWorkbookPart();
+            workbookPart.Workbook = new Xlsx.Workbook();
+            workbookPart.AddNewPart<OpenXmlPackaging.WorkbookStylesPart>().Stylesheet = CreateStylesheet();
+
+            var sheetData = new Xlsx.SheetData();
+            var worksheetPart = workbookPart.AddNewPart<OpenXmlPackaging.WorksheetPart>();
+            worksheetPart.Worksheet = new Xlsx.Worksheet(sheetData);
+            workbookPart.Workbook.AppendChild(new Xlsx.Sheets(new Xlsx.Sheet { Id = workbookPart.GetIdOfPart(worksheetPart), SheetId = 1, Name = "Sheet1" }));
+
+            sheetData.AppendChild(new Xlsx.Row(columns.Select(c => TextCell(c.Header?.ToString() ?? c.FieldName, HeaderStyle))));
+            foreach (var row in rows ?? Array.Empty<object>())
+                sheetData.AppendChild(new Xlsx.Row(columns.Select(c => ValueCell(GetValue(row, c.FieldName)))));
+        }
+
+        static object GetValue(object row, string fieldName)
+        {
+            if (string.IsNullOrEmpty(fieldName))
+                return null;
+            var value = row;
+            foreach (var name in fieldName.Split('.'))
+                value = value is null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
+            return value;
+        }
+
+        static Xlsx.Cell ValueCell(object value) => value switch
+        {
+            null => new Xlsx.Cell(),
+            bool b => new Xlsx.Cell { DataType = Xlsx.CellValues.Boolean, CellValue = new Xlsx.CellValue(b ? "1" : "0") },
+            DateTime d => new Xlsx.Cell { StyleIndex = DateStyle, CellValue = new Xlsx.CellValue(d.ToOADate()) },
+            DateTimeOffset d => new Xlsx.Cell { StyleIndex = DateStyle, CellValue = new Xlsx.CellValue(d.DateTime.ToOADate()) },
+            Enum e => TextCell(e.ToString()),
+            IConvertible c when c.GetTypeCode() is >= TypeCode.SByte and <= TypeCode.Decimal =>
+                new Xlsx.Cell { DataType = Xlsx.CellValues.Number, CellValue = new Xlsx.CellValue(Convert.ToDouble(c, System.Globalization.CultureInfo.InvariantCulture)) },
+            _ => TextCell(value.ToString()),
+        };
+
+        static Xlsx.Cell TextCell(string text, uint style = 0)
+        {
+            // Characters that XML cannot carry (control characters) are left out.
+            var xmlText = new string((text ?? string.Empty).Where(System.Xml.XmlConvert.IsXmlChar).ToArray());
+            return new Xlsx.Cell
+            {
+                DataType = Xlsx.CellValues.InlineString,
+                StyleIndex = style == 0 ? null : style,
+                InlineString = new Xlsx.InlineString(new Xlsx.Text(xmlText) { Space = OpenXml.SpaceProcessingModeValues.Preserve }),
+            };
+        }
+
+        // Style 0 default, 1 date and time (built-in number format 22), 2 bold header.
+        static Xlsx.Stylesheet CreateStylesheet() => new(
+            new Xlsx.Fonts(new Xlsx.Font(), new Xlsx.Font(new Xlsx.Bold())) { Count = 2 },
+            new Xlsx.Fills(new Xlsx.Fill(new Xlsx.PatternFill { PatternType = Xlsx.PatternValues.None }), new Xlsx.Fill(new Xlsx.PatternFill { PatternType = Xlsx.PatternValues.Gray125 })) { Count = 2 },
+            new Xlsx.Borders(new Xlsx.Border(new Xlsx.LeftBorder(), new Xlsx.RightBorder(), new Xlsx.TopBorder(), new Xlsx.BottomBorder(), new Xlsx.DiagonalBorder())) { Count = 1 },
+            new Xlsx.CellStyleFormats(new Xlsx.CellFormat()) { Count = 1 },
+            new Xlsx.CellFormats(
+                new Xlsx.CellFormat(),
+                new Xlsx.CellFormat { NumberFormatId = 22, ApplyNumberFormat = true },
+                new Xlsx.CellFormat { FontId = 1, ApplyFont = true }) { Count = 3 },
+            new Xlsx.CellStyles(new Xlsx.CellStyle { Name = "Normal", FormatId = 0, BuiltinId = 0 }) { Count = 1 });
     }
 
     public class TreeListView : TableView
@@ -214,7 +301,8 @@ namespace DevExpress.Xpf.Grid
         public object ItemsSource { get => GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
         public ObservableCollection<GridColumn> Columns { get; } = [];
-        public TableView View { get; set; }
+        TableView _view;
+        public TableView View { get => _view; set { _view = value; if (value != null) value.Grid = this; } }
     }
 
     public class TreeListNode : DevExpress.Data.TreeList.TreeListNodeBase;

@@ -1,6 +1,7 @@
 /*
- * Sets up the ad-hoc connection dialog's view. After the XAML loads, it fills the connection-type
- * and file-browser-protocol combo boxes with dictionaries that map display text to enum values.
+ * Sets up the ad-hoc connection dialog's view. After the XAML loads, it fills the connection-type,
+ * file-browser-protocol and FTPS-security-mode combo boxes with dictionaries that map display text
+ * to enum values.
  */
 using System.Collections.Generic;
 using System.Windows.Controls;
@@ -29,13 +30,19 @@ public partial class AdHocConnectionView : UserControl
             [Texts.CreateVaultItemView_Type_FileBrowser] = VaultItemType.FileBrowser
         };
 
-        // Protocol labels are fixed text rather than localized resources, so they read the same in
-        // every language.
+        // Protocol and security-mode labels are fixed text rather than localized resources, so they
+        // read the same in every language.
         FileBrowserTypeComboBox.ItemsSource = new Dictionary<string, FileBrowserType>
         { 
             ["FTP"] = FileBrowserType.Ftp,
             ["FTPS"] = FileBrowserType.Ftps,
             ["SFTP"] = FileBrowserType.Sftp
+        };
+
+        FtpsSecurityModeComboBox.ItemsSource = new Dictionary<string, FtpSecurityProtocol>
+        {
+            ["Explicit TLS/SSL"] = FtpSecurityProtocol.Explicit,
+            ["Implicit TLS/SSL"] = FtpSecurityProtocol.Implicit
         };
     }
 }

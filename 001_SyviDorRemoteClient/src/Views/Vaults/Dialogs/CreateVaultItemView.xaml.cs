@@ -1,5 +1,5 @@
 /*
- * Code-behind for the view that picks a new vault entry's type.
+ * Code-behind for the view that takes a new vault entry's name, type and connection details.
  */
 using System.Windows.Controls;
 
