@@ -1,5 +1,7 @@
 // Stand-in for Rebex SSH/SFTP/FTP and terminal control (served only with a paid licence, so not used):
-// only the members this client calls. No network code: connecting and transfers throw NotSupportedException.
+// only the members this client calls. Ssh and Sftp hand the work on to SSH.NET (Ssh.cs), Ftp to
+// FluentFTP (Ftp.cs); this file has what they share. The terminal control and its scripting stay
+// plain: the control draws itself, but binding it to an Ssh and scripting throw NotSupportedException.
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -70,50 +72,83 @@ namespace Rebex.Net
         }
     }
 
-    public class SshSession;
-
-    public class Ssh : IDisposable
+    // What Sftp and Ftp share. Downloads and uploads of files and folders are done here, one file at a
+    // time over the protocol's stream transfer, always recursive copies; TransferProgressChanged gets
+    // the bytes moved so far in the whole call. The default ThrowException refuses to replace a file.
+    public abstract class FileClient<TItem, TArgs> : IDisposable where TItem : FileItem where TArgs : EventArgs
     {
-        public bool IsConnected => false;
-        public SshSession Session => null;
-        public SshFingerprint Fingerprint => null;
-        public Task ConnectAsync(string serverName, int serverPort = 22) => throw NotHere.E;
-        public Task LoginAsync(string userName, string password) => throw NotHere.E;
-        public Task LoginAsync(string userName, SshPrivateKey privateKey) => throw NotHere.E;
-        public void Dispose() { }
-    }
-
-    public abstract class FileClient<TItem, TArgs> : IDisposable where TArgs : EventArgs
-    {
-        public bool IsConnected => false;
+        public abstract bool IsConnected { get; }
         public event EventHandler<TArgs> TransferProgressChanged;
-        public Task<List<TItem>> GetListAsync(string path) => throw NotHere.E;
-        public Task<TItem> GetInfoAsync(string path, bool nullIfNotFound) => throw NotHere.E;
-        public Task DownloadAsync(string remotePath, string localDirectoryPath, TraversalMode traversalMode = TraversalMode.Recursive, TransferMethod transferMethod = TransferMethod.Copy, ActionOnExistingFiles actionOnExistingFiles = ActionOnExistingFiles.ThrowException, CancellationToken ct = default) => throw NotHere.E;
-        public Task UploadAsync(string localPath, string remoteDirectoryPath, TraversalMode traversalMode = TraversalMode.Recursive, TransferMethod transferMethod = TransferMethod.Copy, ActionOnExistingFiles actionOnExistingFiles = ActionOnExistingFiles.ThrowException, CancellationToken ct = default) => throw NotHere.E;
-        public Task RenameAsync(string fromPath, string toPath) => throw NotHere.E;
-        public Task RemoveDirectoryAsync(string path) => throw NotHere.E;
-        public Task DeleteFileAsync(string path) => throw NotHere.E;
-        public Task GetFileAsync(string remotePath, Stream outputStream) => throw NotHere.E;
-        public Task PutFileAsync(Stream sourceStream, string remotePath) => throw NotHere.E;
-        public Task DisconnectAsync() => throw NotHere.E;
-        public void Dispose() { }
+        public abstract Task<List<TItem>> GetListAsync(string path);
+        public abstract Task<TItem> GetInfoAsync(string path, bool nullIfNotFound);
+        public abstract Task RenameAsync(string fromPath, string toPath);
+        public abstract Task RemoveDirectoryAsync(string path);
+        public abstract Task DeleteFileAsync(string path);
+        public abstract Task DisconnectAsync();
+        public abstract void Dispose();
+
+        public Task GetFileAsync(string remotePath, Stream outputStream) => ReadAsync(remotePath, outputStream, _ => { }, default);
+        public Task PutFileAsync(Stream sourceStream, string remotePath) => WriteAsync(sourceStream, remotePath, true, _ => { }, default);
+
+        // The protocol's part: one file's bytes from or to a stream (progress gets that file's bytes so
+        // far), making a directory that may exist already, and the progress event's arguments.
+        protected abstract Task ReadAsync(string remotePath, Stream output, Action<long> progress, CancellationToken ct);
+        protected abstract Task WriteAsync(Stream input, string remotePath, bool overwrite, Action<long> progress, CancellationToken ct);
+        protected abstract Task CreateDirectoryAsync(string path, CancellationToken ct);
+        protected abstract TArgs ProgressArgs(long bytesTransferred);
+
+        // Copies the remote file or folder into localDirectoryPath under its own name.
+        public async Task DownloadAsync(string remotePath, string localDirectoryPath, TraversalMode traversalMode = TraversalMode.Recursive, TransferMethod transferMethod = TransferMethod.Copy, ActionOnExistingFiles actionOnExistingFiles = ActionOnExistingFiles.ThrowException, CancellationToken ct = default)
+        {
+            var item = await GetInfoAsync(remotePath, false);
+            long done = 0;
+            await Download(remotePath, item.IsDirectory, Path.Combine(localDirectoryPath, item.Name));
+
+            async Task Download(string remote, bool isDirectory, string local)
+            {
+                if (isDirectory)
+                {
+                    Directory.CreateDirectory(local);
+                    foreach (var child in await GetListAsync(remote))
+                        await Download(Join(remote, child.Name), child.IsDirectory, Path.Combine(local, child.Name));
+                    return;
+                }
+                await using var file = new FileStream(local, actionOnExistingFiles == ActionOnExistingFiles.OverwriteAll ? FileMode.Create : FileMode.CreateNew);
+                var start = done;
+                await ReadAsync(remote, file, bytes => Report(done = start + bytes), ct);
+            }
+        }
+
+        // Copies the local file or folder into remoteDirectoryPath under its own name.
+        public async Task UploadAsync(string localPath, string remoteDirectoryPath, TraversalMode traversalMode = TraversalMode.Recursive, TransferMethod transferMethod = TransferMethod.Copy, ActionOnExistingFiles actionOnExistingFiles = ActionOnExistingFiles.ThrowException, CancellationToken ct = default)
+        {
+            long done = 0;
+            await Upload(localPath, Join(remoteDirectoryPath, Path.GetFileName(Path.TrimEndingDirectorySeparator(localPath))));
+
+            async Task Upload(string local, string remote)
+            {
+                if (Directory.Exists(local))
+                {
+                    await CreateDirectoryAsync(remote, ct);
+                    foreach (var child in Directory.EnumerateFileSystemEntries(local))
+                        await Upload(child, Join(remote, Path.GetFileName(child)));
+                    return;
+                }
+                await using var file = File.OpenRead(local);
+                var start = done;
+                await WriteAsync(file, remote, actionOnExistingFiles == ActionOnExistingFiles.OverwriteAll, bytes => Report(done = start + bytes), ct);
+            }
+        }
+
+        void Report(long bytesTransferred) => TransferProgressChanged?.Invoke(this, ProgressArgs(bytesTransferred));
+
+        protected static string Join(string directory, string name) => directory.Length == 0 ? name : directory.TrimEnd('/') + "/" + name;
     }
 
-    public class Sftp : FileClient<SftpItem, SftpTransferProgressChangedEventArgs>
+    // Hands progress on at once, on the transferring thread (System.Progress<T> posts it elsewhere).
+    sealed class Callback<T>(Action<T> report) : IProgress<T>
     {
-        public Task ConnectAsync(string serverName, int serverPort = 22) => throw NotHere.E;
-        public void Bind(SshSession session) => throw NotHere.E;
-        public string ResolveSymlink(string path) => throw NotHere.E;
-        public Task LoginAsync(string userName, string password = null, SshPrivateKey privateKey = null) => throw NotHere.E;
-        public Task LoginAsync(string userName, SshPrivateKey privateKey) => throw NotHere.E;
-    }
-
-    public class Ftp : FileClient<FtpItem, TransferProgressChangedEventArgs>
-    {
-        public Task ConnectAsync(string serverName, int serverPort, SslMode security) => throw NotHere.E;
-        public Task ConnectAsync(string serverName, SslMode security) => throw NotHere.E;
-        public Task LoginAsync(string userName, string password, string account = null) => throw NotHere.E;
+        public void Report(T value) => report(value);
     }
 }
 
