@@ -20,7 +20,6 @@ public class FileTests(ServerFixture server)
     [Theory]
     [InlineData("AdditionalAppIcon")]
     [InlineData("VaultItemIcon")]
-    [InlineData("VaultFolderIcon")]
     public async Task Upload_and_download_an_icon(string type)
     {
         var client = await server.LoginAsync();

@@ -61,6 +61,7 @@ public class ImportTests(ServerFixture server)
             ("newClientSecret", "Graph-Secret-1"), ("newImportUsers", true), ("newImportGroups", true)));
 
         var result = await ExecuteNow(client, id);
+        var admin = (await client.Call("GET", "/api/employees/me")).Body;
         var groups = (await client.Call("GET", "/api/employeegroups")).Body.EnumerateArray()
             .Where(g => g.GetProperty("name").GetString()!.StartsWith("M365 ")).ToDictionary(g => g.GetProperty("name").GetString()!);
         await CredentialSourceTests.Ok(client, $"/api/imports/{id}", JsonApi.Upd<UpdateImport>(("newClientSecret", "wrong")));
@@ -71,6 +72,7 @@ public class ImportTests(ServerFixture server)
 
         Assert.Equal((true, "Imported 1 users and 2 groups."), (result.GetProperty("successful").GetBoolean(), result.GetProperty("message").GetString()));
         Assert.Equal([await Me(client)], groups["M365 Support"].GetProperty("employeeIds").EnumerateArray().Select(e => e.GetString()));
+        Assert.Equal("u-admin", admin.GetProperty("importExternalId").GetString());
         Assert.Empty(groups["M365 Sales"].GetProperty("employeeIds").EnumerateArray());
         Assert.False(wrong.GetProperty("successful").GetBoolean());
     }
@@ -145,9 +147,10 @@ public class ImportTests(ServerFixture server)
     {
         var client = await server.LoginAsync();
 
-        var (status, _, _) = await client.Call("POST", "/api/imports/actions/test-riverbird-connection",
+        var (status, problem, _) = await client.Call("POST", "/api/imports/actions/test-riverbird-connection",
             new { url = "http://127.0.0.1:9", username = "importer", password = "Riverbird-1" });
 
         Assert.Equal(HttpStatusCode.BadRequest, status);
+        Assert.Contains("type initializer for 'SyviDor.Remote.Server.Services.RiverbirdService'", problem.GetProperty("detail").GetString());
     }
 }

@@ -30,6 +30,9 @@ public class LogTests(ServerFixture server)
             var page = await client.Call("GET", $"/api/sessionlogs?vaultItemId={item}&page=2&pageSize=2");
             Assert.Equal("3", page.Response.Headers.GetValues("X-Total-Count").Single());
             Assert.Equal(first, page.Body.EnumerateArray().Single().GetProperty("id").GetString());
+            // Left out, page and page size take the endpoint's defaults (1 and 20).
+            Assert.Equal(3, (await client.Call("GET", $"/api/sessionlogs?vaultItemId={item}")).Body.GetArrayLength());
+            Assert.Equal(2, (await client.Call("GET", $"/api/sessionlogs?vaultItemId={item}&pageSize=2")).Body.GetArrayLength());
         }
         finally
         {

@@ -133,4 +133,14 @@ public class VaultItemCredentialTests(ServerFixture server)
         Assert.Equal(HttpStatusCode.Forbidden, (await client.Call("POST", $"/api/vaultitems/{item}/actions/get-credentials", new { dryRun = false, totpOnly = false })).Status);
         await VaultTests.SetMembers(client, gate, me);
     });
+
+    [Fact]
+    public Task Supremo_entry_without_password_answers_and_with_one_stops_at_the_hidden_api_key() => WithItem(new { type = "Supremo", name = "S" }, async (client, item, _, _) =>
+    {
+        Assert.Equal(JsonValueKind.Null, (await Credentials(client, item)).GetProperty("supremoOtp").ValueKind);
+        await client.Call("POST", $"/api/vaultitems/{item}", JsonApi.Upd<UpdateVaultItem>(("newSupremoCredential", JsonApi.Upd<UpdateSupremoCredential>(("newPassword", Pw("secret"))))));
+        // The key stays hidden (its resource entry has no value), so no request is made.
+        var error = await Assert.ThrowsAsync<ArgumentOutOfRangeException>(() => client.Call("POST", $"/api/vaultitems/{item}/actions/get-credentials", new { dryRun = false, totpOnly = false }));
+        Assert.Contains("SupremoService", error.StackTrace);
+    });
 }

@@ -38,14 +38,14 @@ namespace Internal.Generated.WolverineHandlers
             var vaultItemId = (httpContext.Request.Query.ContainsKey("vaultItemId")) ? (Microsoft.Extensions.Primitives.StringValues)httpContext.Request.Query["vaultItemId"] : default(Microsoft.Extensions.Primitives.StringValues);
             var employeeId = (httpContext.Request.Query.ContainsKey("employeeId")) ? (Microsoft.Extensions.Primitives.StringValues)httpContext.Request.Query["employeeId"] : default(Microsoft.Extensions.Primitives.StringValues);
             var page_raw = (httpContext.Request.Query.ContainsKey("page")) ? (string)httpContext.Request.Query["page"] : default(string);
-            int page = 0;
+            int page = 1;
             if (page_raw != null)
             {
                 System.Int32.TryParse(page_raw, System.Globalization.CultureInfo.InvariantCulture, out page);
             }
 
             var pageSize_raw = (httpContext.Request.Query.ContainsKey("pageSize")) ? (string)httpContext.Request.Query["pageSize"] : default(string);
-            int pageSize = 0;
+            int pageSize = 20;
             if (pageSize_raw != null)
             {
                 System.Int32.TryParse(pageSize_raw, System.Globalization.CultureInfo.InvariantCulture, out pageSize);

@@ -76,7 +76,7 @@ public class Program
                 MartenDatabaseSetup.ConfigureDocuments(options);
                 MartenDatabaseSetup.ConfigureExtraSchemaObjects(options);
             })
-            .UseLightweightSessions()
+            .UseDirtyTrackedSessions()
             .IntegrateWithWolverine();
 
         builder.Host.UseWolverine(options =>

@@ -39,7 +39,6 @@ public record ApplicationOptions
     public string ClientUserAgent { get; set; } = string.Empty;
     public string Copyright { get; set; } = string.Empty;
     public string LicenseServerUrl { get; set; } = string.Empty;
-    public string SupremoApiUrl { get; set; } = "https://api.services.nanosystems.com/supremo/";
 
     /// <summary>
     /// MasterKey is the only property this returns as saveable.

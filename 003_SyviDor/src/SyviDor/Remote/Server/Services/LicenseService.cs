@@ -62,7 +62,7 @@ public class LicenseService(
     {
         if (!_loaded)
         {
-            _license = OperatingSystem.IsWindows() ? registryService.Read<StoredLicense>(RegistryValue, false) : null;
+            _license = OperatingSystem.IsWindows() ? registryService.Read<StoredLicense>(RegistryValue, true) : null;
             _loaded = true;
         }
 
@@ -82,7 +82,7 @@ public class LicenseService(
         }
         else
         {
-            registryService.Write(license, RegistryValue, false);
+            registryService.Write(license, RegistryValue, true);
         }
 
         _license = license;

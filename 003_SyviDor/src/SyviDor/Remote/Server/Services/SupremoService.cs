@@ -1,5 +1,3 @@
-using Microsoft.Extensions.Options;
-using SyviDor.Remote.Server.Options;
 using SyviDor.Remote.Server.Resources.Localization;
 using SyviDor.Remote.Shared.Helpers;
 using System.Net.Http.Json;
@@ -11,11 +9,9 @@ namespace SyviDor.Remote.Server.Services
 	{
 		private static readonly Lazy<string> s_apiKey = new(() => SecretEncrypter.Decrypt(Properties.Resources.SupremoApiKey));
 		private IHttpClientFactory httpClientFactory;
-		private IOptionsMonitor<ApplicationOptions> applicationOptions;
-		public SupremoService(IHttpClientFactory httpClientFactory, IOptionsMonitor<ApplicationOptions> applicationOptions)
+		public SupremoService(IHttpClientFactory httpClientFactory)
 		{
 			this.httpClientFactory = httpClientFactory;
-			this.applicationOptions = applicationOptions;
 		}
 		public async Task<string> ResolveSupremoOtp(string? password)
 		{
@@ -24,7 +20,7 @@ namespace SyviDor.Remote.Server.Services
 				return null;
 			}
 
-			var uri = applicationOptions.CurrentValue.SupremoApiUrl;
+			var uri = "https://api.services.nanosystems.com/supremo/";
 			var hash = BCrypt.Net.BCrypt.HashPassword(password, workFactor: 10, enhancedEntropy: false);
 			using (var client = httpClientFactory.CreateClient())
 			{

@@ -47,7 +47,6 @@ public class EmployeeGroupImportHelper
     {
       group.Deleted = true;
       group.DeletedAt = DateTimeOffset.UtcNow;
-      _documentSession.Delete(group);
     }
     
     // Counts matched entries, so a group matched twice in one run counts twice.
@@ -97,7 +96,6 @@ public class EmployeeGroupImportHelper
     existingGroup.ImportId = _import.Id;
     existingGroup.ImportExternalId = group.ExternalId;
     existingGroup.ImportData = group.ToLastImportEmployeeGroupData();
-    _documentSession.Store(existingGroup);
     
     _importedGroups.Add(existingGroup);
   }

@@ -60,7 +60,6 @@ public class EmployeeImportHelper
         {
             employee.Deleted = true;
             employee.DeletedAt = DateTimeOffset.UtcNow;
-            _documentSession.Delete(employee);
         }
 
         return _importedEmployees.Count;
@@ -130,7 +129,6 @@ public class EmployeeImportHelper
         existingEmployee.ImportExternalId = employee.ExternalId;
         // Stored as the baseline for the next run's manual-edit check.
         existingEmployee.ImportData = employee.ToLastImportEmployeeData();
-        _documentSession.Store(existingEmployee);
 
         _importedEmployees.Add(existingEmployee);
     }

@@ -4,12 +4,17 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using SyviDor.Remote.Server.Api.AdditionalApps.Entities;
+using SyviDor.Remote.Server.Api.AdditionalApps.Queries;
 using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.EmployeeFavorites.Entities;
 using SyviDor.Remote.Server.Api.Searching.Models;
 using SyviDor.Remote.Server.Api.VaultFolders.Entities;
+using SyviDor.Remote.Server.Api.VaultFolders.Queries;
 using SyviDor.Remote.Server.Api.VaultItems.Entities;
+using SyviDor.Remote.Server.Api.VaultItems.Queries;
 using SyviDor.Remote.Server.Api.Vaults.Entities;
+using SyviDor.Remote.Server.Api.Vaults.Queries;
+using SyviDor.Remote.Server.Entities;
 using SyviDor.Remote.Server.Services;
 using System.Security.Claims;
 using Wolverine.Http;
@@ -39,20 +44,9 @@ public static class SearchEndpoint
     {
         // Folders and entries are queried across all vaults, so name clashes can span vaults and
         // the hint is what tells them apart.
-        // Name or description contains the text, ignoring case; a VaultId narrows the search to that vault.
-        var text = request.SearchText;
-        var vaultQuery = session.Query<Vault>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
-        var folderQuery = session.Query<VaultFolder>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
-        var itemQuery = session.Query<VaultItem>().Where(f => f.Name.Contains(text, StringComparison.OrdinalIgnoreCase) || f.Description!.Contains(text, StringComparison.OrdinalIgnoreCase));
-        if (request.VaultId != null)
-        {
-            vaultQuery = vaultQuery.Where(f => f.Id == request.VaultId);
-            folderQuery = folderQuery.Where(f => f.VaultId == request.VaultId);
-            itemQuery = itemQuery.Where(f => f.VaultId == request.VaultId);
-        }
-        var vaults = await accessControlService.FilterVaults(await vaultQuery.ToListAsync(), RequestedPermission.Read);
-        var folders = await accessControlService.FilterVaultFolders(await folderQuery.ToListAsync(), RequestedPermission.Read);
-        var items = await accessControlService.FilterVaultItems(await itemQuery.ToListAsync(), RequestedPermission.Read);
+        var vaults = await session.Query(new GetVaultsQuery(request, session, accessControlService, currentUserService));
+        var folders = await session.Query(new GetVaultFoldersQuery(null, request, session, accessControlService, currentUserService));
+        var items = await session.Query(new GetVaultItemsQuery(null, request, session, accessControlService, currentUserService));
 
         // Favourites and additional apps fall back to null or empty when there is no current
         // employee or the query throws InvalidOperationException, so the search still answers.
@@ -157,7 +151,7 @@ public static class SearchEndpoint
 
         try
         {
-            return await session.Query<EmployeeFavorite>().FirstOrDefaultAsync(f => f.EmployeeId == currentUserService.CurrentUser.Id);
+            return await session.Query(new GetEmployeeFavoritesQuery(currentUserService.CurrentUser.Id));
         }
         catch (InvalidOperationException)
         {
@@ -176,7 +170,7 @@ public static class SearchEndpoint
 
         try
         {
-            return await session.Query<AdditionalApp>().ToListAsync();
+            return await session.Query(new GetAdditionalAppsQuery(null));
         }
         catch (InvalidOperationException)
         {
