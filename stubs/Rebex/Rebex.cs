@@ -1,20 +1,19 @@
 // Stand-in for Rebex SSH/SFTP/FTP and terminal control (served only with a paid licence, so not used):
 // only the members this client calls. Ssh and Sftp hand the work on to SSH.NET (Ssh.cs), Ftp to
-// FluentFTP (Ftp.cs); this file has what they share. The terminal control and its scripting stay
-// plain: the control draws itself, but binding it to an Ssh and scripting throw NotSupportedException.
+// FluentFTP (Ftp.cs); this file has what they share. The terminal control binds to an Ssh by opening
+// an SSH.NET shell on its connection; scripting types into that shell. It draws no remote output.
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using Renci.SshNet;
 using Rebex.IO;
 using Rebex.Security.Certificates;
 
 namespace Rebex
 {
     public static class Licensing { public static string Key { get; set; } }
-
-    static class NotHere { public static Exception E => new NotSupportedException("Rebex is not available in this build."); }
 }
 
 namespace Rebex.IO
@@ -163,11 +162,14 @@ namespace Rebex.TerminalEmulation
         public static ScriptEvent Delay(int milliseconds) => new() { DelayMilliseconds = milliseconds };
     }
 
+    // Types into the bound shell: Send as typed, SendCommand with a line end; WaitFor waits the delay.
     public class Scripting
     {
-        public void Send(string text) => throw NotHere.E;
-        public void SendCommand(string command) => throw NotHere.E;
-        public void WaitFor(ScriptEvent scriptEvent) => throw NotHere.E;
+        internal ShellStream Shell { get; set; }
+        ShellStream BoundShell => Shell ?? throw new InvalidOperationException("Not bound.");
+        public void Send(string text) => BoundShell.Write(text);
+        public void SendCommand(string command) => BoundShell.WriteLine(command);
+        public void WaitFor(ScriptEvent scriptEvent) => Thread.Sleep(scriptEvent.DelayMilliseconds);
     }
 
     public class TerminalFont(FontFamily fontFamily, float size)
@@ -183,7 +185,16 @@ namespace Rebex.TerminalEmulation
         public Scripting Scripting { get; } = new();
         public TerminalFont TerminalFont { get => new(Font.FontFamily, Font.Size); set => Font = new Font(value.FontFamily, value.Size); }
         public event EventHandler Disconnected;
-        public void Bind(Rebex.Net.Ssh ssh) => throw NotHere.E;
+
+        // Opens a shell on the Ssh's connection; Disconnected is raised once when that shell closes.
+        public void Bind(Rebex.Net.Ssh ssh)
+        {
+            var shell = ssh.Client.CreateShellStream("xterm", 80, 24, 0, 0, 4096);
+            var closed = 0;
+            shell.Closed += (_, _) => { if (Interlocked.Exchange(ref closed, 1) == 0) Disconnected?.Invoke(this, EventArgs.Empty); };
+            Scripting.Shell?.Dispose();
+            Scripting.Shell = shell;
+        }
 
         public void Save(Stream stream, TerminalImageFormat format)
         {

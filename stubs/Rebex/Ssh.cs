@@ -57,6 +57,7 @@ namespace Rebex.Net
         SshClient _client;
 
         public bool IsConnected => _client?.IsConnected ?? false;
+        internal SshClient Client => _client ?? throw new InvalidOperationException("Not logged in.");
         public SshSession Session { get; private set; }
         public SshFingerprint Fingerprint => _server == null ? null : new(_server.HostKey);
         public async Task ConnectAsync(string serverName, int serverPort = 22) => _server = await SshServer.ConnectAsync(serverName, serverPort);
