@@ -186,12 +186,15 @@ namespace Rebex.TerminalEmulation
         public TerminalFont TerminalFont { get => new(Font.FontFamily, Font.Size); set => Font = new Font(value.FontFamily, value.Size); }
         public event EventHandler Disconnected;
 
-        // Opens a shell on the Ssh's connection; Disconnected is raised once when that shell closes.
+        // Opens a shell on the Ssh's connection; Disconnected is raised once when that shell closes
+        // or the connection under it fails.
         public void Bind(Rebex.Net.Ssh ssh)
         {
             var shell = ssh.Client.CreateShellStream("xterm", 80, 24, 0, 0, 4096);
             var closed = 0;
-            shell.Closed += (_, _) => { if (Interlocked.Exchange(ref closed, 1) == 0) Disconnected?.Invoke(this, EventArgs.Empty); };
+            void OnClosed(object sender, EventArgs e) { if (Interlocked.Exchange(ref closed, 1) == 0) Disconnected?.Invoke(this, EventArgs.Empty); }
+            shell.Closed += OnClosed;
+            ssh.Client.ErrorOccurred += OnClosed;
             Scripting.Shell?.Dispose();
             Scripting.Shell = shell;
         }
