@@ -88,6 +88,12 @@ public abstract class MultiSelectHelper<T> : Behavior<T>
 	{
 		base.OnAttached();
 		AssociatedObject.EditValueChanged += OnEditValueChanged;
+
+		if (SelectedItems is INotifyCollectionChanged collection)
+		{
+			collection.CollectionChanged -= OnSelectedItemsCollectionChanged;
+			collection.CollectionChanged += OnSelectedItemsCollectionChanged;
+		}
 	}
 
 	protected override void OnDetaching()
@@ -95,6 +101,9 @@ public abstract class MultiSelectHelper<T> : Behavior<T>
 		base.OnDetaching();
 
 		AssociatedObject.EditValueChanged -= OnEditValueChanged;
+
+		if (SelectedItems is INotifyCollectionChanged collection)
+			collection.CollectionChanged -= OnSelectedItemsCollectionChanged;
 	}
 
 
