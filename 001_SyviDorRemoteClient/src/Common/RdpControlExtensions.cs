@@ -36,11 +36,12 @@ public static class RdpControlExtensions
             return new DisposableAction(() => { });
         }
 
-        var oldKeyboardHookMode = self.RdpClient.KeyboardHookMode;
-        self.RdpClient.KeyboardHookMode = keyboardHookMode ? 1 : 0;
-        // The lambda reads self.RdpClient when it is disposed, not the client instance present
-        // now.
-        return new DisposableAction(() => { self.RdpClient.KeyboardHookMode = oldKeyboardHookMode; });
+        var rdpClient = self.RdpClient;
+        var oldKeyboardHookMode = rdpClient.KeyboardHookMode;
+        rdpClient.KeyboardHookMode = keyboardHookMode ? 1 : 0;
+        // The lambda restores the mode on the client instance present now, not on whichever
+        // client self.RdpClient holds when it is disposed.
+        return new DisposableAction(() => { rdpClient.KeyboardHookMode = oldKeyboardHookMode; });
     }
 
     /// <summary>
