@@ -1,14 +1,15 @@
 /*
  * Copies an unmanaged struct to and from its raw bytes in memory order; the buffer size comes from
- * Marshal.SizeOf.
+ * Unsafe.SizeOf.
  */
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace SyviDor.Remote.Client.Common;
 
 public static class StructHelper {
     public static byte[] StructToBytes<T>(T structure) where T : struct {
-        var bytes = new byte[Marshal.SizeOf<T>()];
+        var bytes = new byte[Unsafe.SizeOf<T>()];
         var structureAsSpan = new Span<byte>(bytes);
         MemoryMarshal.Write(structureAsSpan, in structure);
         return bytes;
