@@ -18,12 +18,14 @@ public static class TerminalControlExtensions {
                 self.SetDataProcessingMode(DataProcessingMode.None);
             }
 
-            // do the required operation
-            action(self.Scripting);
-
-            // return to the previous mode
-            if (prevMode != DataProcessingMode.None) {
-                self.SetDataProcessingMode(prevMode);
+            try {
+                // do the required operation
+                action(self.Scripting);
+            } finally {
+                // return to the previous mode
+                if (prevMode != DataProcessingMode.None) {
+                    self.SetDataProcessingMode(prevMode);
+                }
             }
         });
     }
@@ -36,12 +38,14 @@ public static class TerminalControlExtensions {
                 self.SetDataProcessingMode(DataProcessingMode.None);
             }
 
-            // do the required operation
-            await action(self.Scripting);
-
-            // return to the previous mode
-            if (prevMode != DataProcessingMode.None) {
-                self.SetDataProcessingMode(prevMode);
+            try {
+                // do the required operation
+                await action(self.Scripting);
+            } finally {
+                // return to the previous mode
+                if (prevMode != DataProcessingMode.None) {
+                    self.SetDataProcessingMode(prevMode);
+                }
             }
         });
     }
