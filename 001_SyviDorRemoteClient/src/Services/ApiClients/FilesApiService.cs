@@ -49,14 +49,24 @@ public class FilesApiService : IFilesApiService
 	{
 		// Each call wraps the cached array in a new, non-writable MemoryStream. Its position is
 		// therefore never shared between callers.
-		return new MemoryStream(await _cachedFiles.GetOrAdd(id, async _ =>
+		var task = _cachedFiles.GetOrAdd(id, async _ =>
 		{
 			// Buffers the response in a pooled stream, then copies it out to a plain array that
 			// can outlive the stream's disposal.
 			await using var tempStream = StreamHelper.GetRecyclableStream();
-			await (await _apiClient.Execute(f => f.Files[type][id].GetAsync()) ?? throw new ApiClientException()).CopyToAsync(tempStream);
+			await using var response = await _apiClient.Execute(f => f.Files[type][id].GetAsync()) ?? throw new ApiClientException();
+			await response.CopyToAsync(tempStream);
 			return tempStream.ToArray();
-		}), false);
+		});
+		try
+		{
+			return new MemoryStream(await task, false);
+		}
+		catch
+		{
+			_cachedFiles.TryRemove(new KeyValuePair<string, Task<byte[]>>(id, task));
+			throw;
+		}
 	}
 
 	public async Task<FileRef> CreateFile(string type, string fileName, string? contentType, byte[] fileData)
