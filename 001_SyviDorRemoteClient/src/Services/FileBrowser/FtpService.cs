@@ -198,7 +198,7 @@ public class FtpService(ILogger<FtpService> logger, FileBrowserType fileBrowserT
         // is deferred and is sorted only when the caller enumerates it.
         return fileItems
             .OrderBy(f => f.FtpItemType == FtpItemType.Directory ? 0 : 1) // Directories first
-            .ThenBy(f => f.SftpItemType)
+            .ThenBy(f => f.FtpItemType)
             .ThenBy(f => f.Name);
     }
 
