@@ -139,6 +139,17 @@ namespace Rebex.Net
             }
         }
 
+        // Deletes the remote folder with all it holds, files and subfolders first.
+        public async Task DeleteAsync(string path, TraversalMode traversalMode)
+        {
+            foreach (var child in await GetListAsync(path))
+                if (child.IsDirectory)
+                    await DeleteAsync(Join(path, child.Name), traversalMode);
+                else
+                    await DeleteFileAsync(Join(path, child.Name));
+            await RemoveDirectoryAsync(path);
+        }
+
         void Report(long bytesTransferred) => TransferProgressChanged?.Invoke(this, ProgressArgs(bytesTransferred));
 
         protected static string Join(string directory, string name) => directory.Length == 0 ? name : directory.TrimEnd('/') + "/" + name;

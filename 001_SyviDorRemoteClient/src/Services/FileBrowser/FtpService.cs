@@ -346,9 +346,8 @@ public class FtpService(ILogger<FtpService> logger, FileBrowserType fileBrowserT
         // queried is sent to DeleteFileAsync, and that call's error reaches the caller.
         if (await IsDirectoryAsync(path))
         {
-            // Removes only the directory entry itself; this method does not walk or delete the
-            // directory's contents first.
-            await _ftp.RemoveDirectoryAsync(path);
+            // Removes the directory together with everything it holds.
+            await _ftp.DeleteAsync(path, TraversalMode.Recursive);
         }
         else
         {

@@ -248,7 +248,7 @@ public class SftpService : IFileBrowserService
         var isDirectory = await IsDirectoryAsync(path);
         if (isDirectory)
         {
-            await _sftp.RemoveDirectoryAsync(path);
+            await _sftp.DeleteAsync(path, TraversalMode.Recursive);
         }
         else
         {
