@@ -197,16 +197,25 @@ public class SupremoService : ISupremoService
         if (processes.Length > 0)
         {
             // MainModule can be null, and a blank result falls through to the service lookup.
-            var processPath = processes.First().MainModule?.FileName;
+            string? processPath;
+            try
+            {
+                processPath = processes.First().MainModule?.FileName;
+            }
+            finally
+            {
+                foreach (var p in processes)
+                    p.Dispose();
+            }
 
             if (!string.IsNullOrWhiteSpace(processPath))
                 return processPath;
         }
 
         // Alternative way to get the service's path
-        var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Service Where Name = 'SupremoService'");
+        using var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Service Where Name = 'SupremoService'");
         // Win32_Service.PathName is the service's command line, not only the file path.
-        var services = searcher.Get();
+        using var services = searcher.Get();
 
         if (services.Count > 0)
         {
