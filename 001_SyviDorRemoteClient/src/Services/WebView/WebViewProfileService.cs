@@ -34,8 +34,8 @@ public class WebViewProfileService : IWebViewProfileService, IDisposable
     /// </summary>
     private readonly List<ProfileItem>                   _profiles;
     /// <summary>
-    /// A single-slot semaphore that guards both lists and all reference counters; GetProfile takes
-    /// it asynchronously and RemoveReference synchronously.
+    /// A single-slot semaphore that guards both lists and all reference counters; GetProfile and
+    /// RemoveReference both take it asynchronously.
     /// </summary>
     private readonly SemaphoreSlim                       _asyncLock;
 
@@ -142,11 +142,11 @@ public class WebViewProfileService : IWebViewProfileService, IDisposable
         return new WebViewProfile(this, environmentItem, profileItem);
     }
 
-    private void RemoveReference(ProfileItem profileItem, EnvironmentItem environmentItem)
+    private async void RemoveReference(ProfileItem profileItem, EnvironmentItem environmentItem)
     {
         // Uses the same semaphore as GetProfile, so a removal cannot interleave with a lookup that
         // would reuse an entry being dropped.
-        using (_asyncLock.Lock())
+        using (await _asyncLock.LockAsync())
         {
             profileItem.ReferenceCounter--;
             logger.LogDebug("Removed reference from profile {ProfileName} with Id {ProfileId}. New reference count: {ReferenceCount}",
