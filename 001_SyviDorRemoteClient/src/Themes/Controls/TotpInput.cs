@@ -17,7 +17,7 @@ namespace SyviDor.Remote.Client.Themes.Controls;
 /// <summary>
 /// TOTP input control with secret, algorithm, digits, and period fields.
 /// </summary>
-[TemplatePart(Name = "PART_Editor", Type = typeof(ButtonEdit))]
+[TemplatePart(Name = "PART_ButtonEdit", Type = typeof(ButtonEdit))]
 [TemplatePart(Name = "PART_Algorithm", Type = typeof(ComboBoxEdit))]
 public class TotpInput : Control
 {
@@ -81,7 +81,7 @@ public class TotpInput : Control
         // Both parts must exist in the template; a missing one throws InvalidOperationException
         // rather than leaving the control half wired.
         _buttonEdit = (ButtonEdit?)GetTemplateChild("PART_ButtonEdit")
-                      ?? throw new System.InvalidOperationException("PART_Editor not found in template");
+                      ?? throw new System.InvalidOperationException("PART_ButtonEdit not found in template");
         _algorithmComboBox = (ComboBoxEdit?)GetTemplateChild("PART_Algorithm")
                              ?? throw new System.InvalidOperationException("PART_Algorithm not found in template");
 
