@@ -235,7 +235,14 @@ public class ConnectionPreviewViewModel : Common.Screen
     /// </summary>
     private async void OnActiveConnectionsStateChanged(ActiveConnectionsStateChangedMessage message)
     {
-        await UpdateConnectedEmployees();
+        try
+        {
+            await UpdateConnectedEmployees();
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to update connected employees for vault item {VaultItemId}", CurrentItem?.Id);
+        }
     }
 
     private async Task LoadConnectionAsync(TreeItemViewModel? selectedItem)
