@@ -245,6 +245,8 @@ public class FileBrowserViewModel : Screen
         // service.
         if (_args?.VaultItem != null && _args?.VaultItem.BrowserType == null)
         {
+            _fileBrowserService.Dispose();
+            _fileBrowserService = null;
             ConnectionStatusChanged?.Invoke(this, FileBrowserConnectionStatus.Failed);
             return;
         }
@@ -270,6 +272,8 @@ public class FileBrowserViewModel : Screen
 
         await _fileBrowserService.CloseConnectionAsync();
         _fileBrowserService.Dispose();
+        _fileBrowserService = null;
+        IsConnected = false;
         ConnectionStatusChanged?.Invoke(this, FileBrowserConnectionStatus.Disconnected);
     }
 
@@ -359,8 +363,8 @@ public class FileBrowserViewModel : Screen
 
     public Command<string> NavigateToPathCommand { get; }
     /// <summary>
-    /// An empty path lists the typed EditableDirectoryPath without touching history or the path
-    /// box. A given path is recorded and copied into the box only after its listing succeeded.
+    /// An empty path falls back to the typed EditableDirectoryPath. The path is recorded and
+    /// copied into the box only after its listing succeeded.
     /// </summary>
     private async Task NavigateToPath(string? path = null)
     {
@@ -374,6 +378,7 @@ public class FileBrowserViewModel : Screen
         try
         {
             string navigationPath = string.IsNullOrEmpty(path) ? EditableDirectoryPath : path;
+            path = navigationPath;
             IEnumerable<FileBrowserItemWrapper> items = await _fileBrowserService.GetDirectoryListingAsync(navigationPath);
             await UpdateItems(items);
 
@@ -496,6 +501,10 @@ public class FileBrowserViewModel : Screen
 
                 progressViewModel.SetCompleted();
             }
+            catch (OperationCanceledException)
+            {
+                // Cancelled from the progress dialog; nothing to report.
+            }
             catch (Exception ex) when (ex is not OperationCanceledException)
             {
                 if (IsPermissionDenied(ex))
@@ -537,9 +546,9 @@ public class FileBrowserViewModel : Screen
 
             if (dialogResult == true)
             {
-                // The target is built from the path box, not from the item's own parent, e.g.
-                // "/home" and "b.txt" give "/home/b.txt".
-                string newPath = EditableDirectoryPath + "/" + viewModel.Name;
+                // The target is built from the item's own parent, e.g. "/home/a.txt" and "b.txt"
+                // give "/home/b.txt".
+                string newPath = SelectedFileBrowserItem.Path[..(SelectedFileBrowserItem.Path.LastIndexOf('/') + 1)] + viewModel.Name;
                 await _fileBrowserService.RenameAsync(SelectedFileBrowserItem.Path, newPath);
                 // The refresh selects the first item again, so the renamed entry is not kept
                 // selected.
@@ -829,6 +838,11 @@ public class FileBrowserViewModel : Screen
                         progressViewModel.CancellationToken);
 
                     successCount++;
+                }
+                catch (OperationCanceledException)
+                {
+                    // Cancelled from the progress dialog; the rest of the batch is skipped.
+                    return;
                 }
                 catch (Exception ex) when (IsPermissionDenied(ex))
                 {
