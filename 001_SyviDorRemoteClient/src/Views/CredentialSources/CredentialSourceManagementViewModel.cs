@@ -52,7 +52,8 @@ public class CredentialSourceManagementViewModel : Screen
             .HandleExceptions();
         PleasantPasswordServerLoginCommand = _commandFactory.Create(PleasantPasswordServerLogin, CanPleasantPasswordServerLogin)
             .HandleExceptions();
-        InitializeKeeperCommand = _commandFactory.Create(InitializeKeeper, CanInitializeKeeper);
+        InitializeKeeperCommand = _commandFactory.Create(InitializeKeeper, CanInitializeKeeper)
+            .HandleExceptions();
 
         // Every Can check below reads this group's ActiveItem, so whether a command is available
         // follows the selected entry.
