@@ -23,7 +23,7 @@ public class CreateExportViewModel : Screen
         _exportApiService = exportApiService;
         _commandFactory = commandFactory;
         DisplayName = Texts.CreateExportView_Title;
-        SaveCommand = commandFactory.Create(Save, CanSave);
+        SaveCommand = commandFactory.Create(Save, CanSave).HandleExceptions();
     }
 
     /// <summary>
@@ -55,7 +55,6 @@ public class CreateExportViewModel : Screen
     private async Task Save()
     {
         var create = new CreateExport { Name = Name, Type = Type };
-        // Unlike the import screen's commands, this command is not wrapped in HandleExceptions.
         CreatedExport = await _exportApiService.CreateExport(create);
         await TryCloseMe(true);
     }

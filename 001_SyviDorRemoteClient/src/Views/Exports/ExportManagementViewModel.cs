@@ -39,14 +39,14 @@ public class ExportManagementViewModel : Screen
         _commandFactory = commandFactory;
 
         DisplayName = Texts.ExportManagementView_Title;
-        RefreshCommand = commandFactory.Create(Refresh);
-        CreateNewExportCommand = commandFactory.Create(CreateNewExport);
-        SaveAllCommand = commandFactory.Create(SaveAll, CanSaveAll);
-        SaveCommand = commandFactory.Create(Save, CanSave);
-        ResetCommand = commandFactory.Create(Reset, CanReset);
-        DeleteCommand = commandFactory.Create(Delete, CanDelete);
-        TanssCheckConnectionCommand = commandFactory.Create(TanssCheckConnection, CanTanssCheckConnection);
-        ExecuteNowCommand = commandFactory.Create(ExecuteNow, CanExecuteNow);
+        RefreshCommand = commandFactory.Create(Refresh).HandleExceptions();
+        CreateNewExportCommand = commandFactory.Create(CreateNewExport).HandleExceptions();
+        SaveAllCommand = commandFactory.Create(SaveAll, CanSaveAll).HandleExceptions();
+        SaveCommand = commandFactory.Create(Save, CanSave).HandleExceptions();
+        ResetCommand = commandFactory.Create(Reset, CanReset).HandleExceptions();
+        DeleteCommand = commandFactory.Create(Delete, CanDelete).HandleExceptions();
+        TanssCheckConnectionCommand = commandFactory.Create(TanssCheckConnection, CanTanssCheckConnection).HandleExceptions();
+        ExecuteNowCommand = commandFactory.Create(ExecuteNow, CanExecuteNow).HandleExceptions();
         // SingleActive lets only one export be active at a time, and every single-export command
         // below reads Exports.ActiveItem.
         Exports = Groups.Add<ExportViewModel>(nameof(Exports), GroupActivation.SingleActive);

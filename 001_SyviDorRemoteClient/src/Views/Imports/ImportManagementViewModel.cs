@@ -61,7 +61,7 @@ public class ImportManagementViewModel : Screen
 		DeleteCommand  = _commandFactory.Create(Delete, CanDelete).HandleExceptions();
 
 		RiverbirdCheckConnectionCommand = _commandFactory.Create(RiverbirdCheckConnection, CanRiverbirdCheckConnection).HandleExceptions();
-		ExecuteNowCommand               = _commandFactory.Create(ExecuteNow, CanExecuteNow);
+		ExecuteNowCommand               = _commandFactory.Create(ExecuteNow, CanExecuteNow).HandleExceptions();
 
 		// The group uses GroupActivation.SingleActive, and every per-item command below reads
 		// Imports.ActiveItem.
