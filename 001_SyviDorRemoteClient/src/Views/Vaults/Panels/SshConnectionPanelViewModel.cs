@@ -142,7 +142,7 @@ public partial class SshConnectionPanelViewModel : VaultItemConnectionPanelViewM
             CanAutoTypePassword).HandleExceptions();
         AutoTypeTOTPCommand = _commandFactory.Create(
             AutoTypeTOTP,
-            CanAutoTypeTOTP);    
+            CanAutoTypeTOTP).HandleExceptions();
         CopyNameCommand = _commandFactory.Create(
             CopyName,
             CanCopyName).HandleExceptions();
