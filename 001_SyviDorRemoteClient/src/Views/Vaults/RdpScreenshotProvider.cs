@@ -189,6 +189,7 @@ public class RdpScreenshotProvider : IScreenshotProvider
         // The blit below draws only the displayW by displayH rectangle, so the centering margins
         // are never drawn over.
         Bitmap? bitmap = new Bitmap(hWndWidth, hWndHeight, wnd);
+        var created = bitmap;
         using (var graphic = Graphics.FromImage(bitmap))
         {
             // While the HDC is held, the Graphics object must not be used for GDI+ drawing;
@@ -222,6 +223,11 @@ public class RdpScreenshotProvider : IScreenshotProvider
             }
 
             graphic.ReleaseHdc(hdc);
+        }
+
+        if (bitmap == null)
+        {
+            created.Dispose();
         }
 
         return bitmap;
