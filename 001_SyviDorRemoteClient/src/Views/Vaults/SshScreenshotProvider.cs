@@ -32,6 +32,7 @@ public class SshScreenshotProvider : IScreenshotProvider
         await using var _ = image;
 
         _parent.ViewNullable?.TerminalControl?.Save(image, Rebex.TerminalEmulation.TerminalImageFormat.Png);
+        image.Position = 0;
 
         // BitmapCacheOption.OnLoad makes the decoder read all the data now, so the frame stays
         // valid after the stream is disposed when the method returns.
