@@ -126,7 +126,7 @@ namespace SyviDor.Remote.Client.Views.Vaults.VaultFolderProperties
                 // Choosing discard skips Save, and the edits are dropped when the dialog closes.
                 var save = await PageItemsPropertiesHelper.AskToSaveOrDiscardChanges(_dialogService);
 
-                if (save)
+                if (save && CanSave())
                 {
                     await Save();
                 }
