@@ -164,7 +164,7 @@ public class VaultItemPropertiesViewModel : Screen
         if (Pages.Items.Any(f => f.HasChanges))
         {
             var saveChanges = await PageItemsPropertiesHelper.AskToSaveOrDiscardChanges(_dialogService);
-            if (saveChanges)
+            if (saveChanges && CanSave())
             {
                 await Save();
             }
