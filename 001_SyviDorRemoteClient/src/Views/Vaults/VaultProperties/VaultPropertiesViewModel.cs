@@ -121,8 +121,8 @@ public class VaultPropertiesViewModel : Screen
         // prompt.
         if (Pages.Items.Any(f => f.HasChanges))
         {
-            // A true answer saves first; on false the dialog closes without saving.
-            if (await PageItemsPropertiesHelper.AskToSaveOrDiscardChanges(_dialogService))
+            // A true answer saves first when saving is allowed; otherwise the dialog closes without saving.
+            if (await PageItemsPropertiesHelper.AskToSaveOrDiscardChanges(_dialogService) && CanSave())
             {
                 await Save();
             }
