@@ -224,14 +224,14 @@ namespace SyviDor.Remote.Client.Views.Vaults
                                         var position = e.InsertPosition switch
                                         {
                                             RecordInsertPosition.AtZeroIndex => 0,
-                                            RecordInsertPosition.Append => targetFolderVm.Children.Count,
-                                            RecordInsertPosition.Before => targetFolderVm.Children.IndexOf(targetFolderVm),
-                                            RecordInsertPosition.After => targetFolderVm.Children.IndexOf(targetFolderVm) + 1,
+                                            RecordInsertPosition.Append => parentVm.Children.Count,
+                                            RecordInsertPosition.Before => parentVm.Children.IndexOf(targetFolderVm),
+                                            RecordInsertPosition.After => parentVm.Children.IndexOf(targetFolderVm) + 1,
                                             _ => 0,
                                         };
                                         // The item is moved under parentVm, the target folder's
-                                        // parent, at a position computed from the target folder's
-                                        // own children.
+                                        // parent, at a position computed from the parent's
+                                        // children.
                                         await sourceItemVm.Backend.MoveTreeItem(sourceItemVm, parentVm, position);
                                     }
                                     break;
