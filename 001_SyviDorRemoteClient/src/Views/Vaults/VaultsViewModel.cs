@@ -259,7 +259,7 @@ public class VaultsViewModel : Screen
         StartConnectionWithCustomCredentialsCommand = commandFactory
             .Create(StartConnectionWithCustomCredentials, CanStartConnectionWithCustomCredentials)
             .HandleExceptions();
-        StartRdpExternallyCommand = commandFactory.Create(StartRdpExternally, CanStartRdpExternally);
+        StartRdpExternallyCommand = commandFactory.Create(StartRdpExternally, CanStartRdpExternally).HandleExceptions();
         DuplicateTreeItemCommand = commandFactory
             .Create(DuplicateTreeItem, CanDuplicateTreeItem)
             .HandleExceptions();
@@ -270,8 +270,8 @@ public class VaultsViewModel : Screen
         CopyDomainCommand = commandFactory.Create(CopyDomain, CanCopyDomain).HandleExceptions();
         CopyUsernameCommand = commandFactory.Create(CopyUsername, CanCopyUsername).HandleExceptions();
         CopyPasswordCommand = commandFactory.Create(CopyPassword, CanCopyPassword).HandleExceptions();
-        CopyWindowsUsernameCommand = commandFactory.Create(CopyWindowsUsername, CanCopyWindowsUsername);
-        CopyWindowsPasswordCommand = commandFactory.Create(CopyWindowsPassword, CanCopyWindowsPassword);
+        CopyWindowsUsernameCommand = commandFactory.Create(CopyWindowsUsername, CanCopyWindowsUsername).HandleExceptions();
+        CopyWindowsPasswordCommand = commandFactory.Create(CopyWindowsPassword, CanCopyWindowsPassword).HandleExceptions();
         PingVaultItemCommand = commandFactory
             .Create(PingVaultItem, CanPingVaultItem)
             .HandleExceptions();
