@@ -46,6 +46,8 @@ public class WebsiteScreenshotProvider : IScreenshotProvider
 
         await webView.CoreWebView2.CapturePreviewAsync(CoreWebView2CapturePreviewImageFormat.Png, stream);
 
+        stream.Position = 0;
+
         // OnLoad decodes everything immediately, because the stream is disposed as soon as this
         // method returns.
         return BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
