@@ -11,7 +11,7 @@ public static class DeleteAdditionalAppEndpoint
     [Microsoft.AspNetCore.Mvc.ProducesResponseType(404)]
     [WolverineDelete("/api/additionalapps/{id}")]
     public static void Delete(
-        [Microsoft.AspNetCore.Mvc.FromRoute(Name = "Id")] AdditionalApp? entity,
+        [Wolverine.Http.Marten.Document("id")] AdditionalApp? entity,
         Marten.IDocumentSession session)
     {
         // Null when no document matches the id; then nothing is deleted.
