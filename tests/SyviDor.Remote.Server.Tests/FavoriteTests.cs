@@ -30,6 +30,7 @@ public class FavoriteTests(ServerFixture server)
         Assert.Equal(HttpStatusCode.NoContent, await Favorite(client, "POST", "Vault", vault));
         Assert.Equal(HttpStatusCode.NoContent, await Favorite(client, "POST", "VaultFolder", kept));
         Assert.Equal(HttpStatusCode.NoContent, await Favorite(client, "POST", "VaultFolder", removed));
+        Assert.Equal(HttpStatusCode.NoContent, await Favorite(client, "POST", "VaultFolder", removed));
         Assert.Equal(HttpStatusCode.NoContent, await Favorite(client, "DELETE", "VaultFolder", removed));
 
         var favorites = (await client.Call("GET", "/api/employeefavorites")).Body;

@@ -84,12 +84,18 @@ public static class AddFavoriteEndpoint
         }
         else if (request.ObjectType == ObjectType.VaultFolder)
         {
-            // The id is appended without checking whether it is already in the list.
-            employeeFavorite.VaultFolderIds.Add(request.ObjectId);
+            // The id is appended only if it is not already in the list.
+            if (!employeeFavorite.VaultFolderIds.Contains(request.ObjectId))
+            {
+                employeeFavorite.VaultFolderIds.Add(request.ObjectId);
+            }
         }
         else if (request.ObjectType == ObjectType.VaultItem)
         {
-            employeeFavorite.VaultItemIds.Add(request.ObjectId);
+            if (!employeeFavorite.VaultItemIds.Contains(request.ObjectId))
+            {
+                employeeFavorite.VaultItemIds.Add(request.ObjectId);
+            }
         }
 
         // The document is stored whatever the object type, so an unmatched type still persists the
