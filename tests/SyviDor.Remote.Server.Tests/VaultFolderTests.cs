@@ -121,6 +121,10 @@ public class VaultFolderTests(ServerFixture server)
         Assert.Equal(HttpStatusCode.BadRequest, (await client.Call("GET", "/api/vaultfolders?vaultId=")).Status);
         var cycle = await client.Call("POST", $"/api/vaultfolders/{top}", JsonApi.Upd<UpdateVaultFolder>(("newParentFolderId", sub)));
         Assert.Equal(HttpStatusCode.BadRequest, cycle.Status);
+        // A vault move to the current place leaves no room for an unchecked parent from another vault.
+        var elsewhere = await client.Create("/api/vaultfolders", new { name = "Elsewhere", vaultId = other });
+        await client.Call("POST", $"/api/vaultfolders/{sub}", JsonApi.Upd<UpdateVaultFolder>(("newVault", new { vaultId = vault, parentFolderId = top }), ("newParentFolderId", elsewhere)));
+        Assert.Equal(top, (await client.Call("GET", $"/api/vaultfolders/{sub}")).Body.GetProperty("parentFolderId").GetString());
         Assert.Equal(HttpStatusCode.OK, (await client.Call("GET", $"/api/vaults/{vault}/hierarchy")).Status);
     }
 }

@@ -443,7 +443,8 @@ public static class UpdateVaultFolderEndpoint
                 }
             }
         }
-        else if (canWrite && request.NewParentFolderId.Get(out string? newParentFolderId) && folder.ParentFolderId != newParentFolderId)
+        else if (canWrite && !request.NewVault.GetNotNull(out _) &&
+                 request.NewParentFolderId.Get(out string? newParentFolderId) && folder.ParentFolderId != newParentFolderId)
         {
             folder.ParentFolderId = newParentFolderId;
             actionLogService?.VaultFolderParentFolderUpdated(folder);
