@@ -28,11 +28,13 @@ public record UpdateTotp(
         {
           // A Totp is created only to hold a value, so clearing a field on a missing Totp leaves
           // it null.
-          if (trimmedSecret is not null && newTotp is null)
+          if (!String.IsNullOrWhiteSpace(trimmedSecret) && newTotp is null)
             newTotp = new();
           if (newTotp is not null)
+          {
             newTotp.EncryptedSecret = persistedCryptoService.Encrypt(trimmedSecret, keyPurpose);
-          isModified = true;
+            isModified = true;
+          }
         }
       }
     }
