@@ -404,7 +404,7 @@ public static class UpdateVaultItemEndpoint
         // callers without a user context apply every shared change. With a user, it is true only
         // when CanAccessVaultItem grants Write. Shared fields are applied only when canWrite is
         // true; personal credentials are applied whenever a user is present.
-        var canWrite = currentUserService.CurrentUser == null || accessControlService == null ||
+        var canWrite = currentUserService?.CurrentUser == null || accessControlService == null ||
                        await accessControlService.CanAccessVaultItem(item, RequestedPermission.Write) == null;
 
         // Name changes are logged before the assignment so that the log call receives both the old
@@ -500,7 +500,7 @@ public static class UpdateVaultItemEndpoint
 
             // Personal credentials depend only on a user being present, not on canWrite. The entry
             // is stored under RequiredCurrentUser, so a user can only change their own entry.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalCredential.GetNotNull(out var newPersonalRdpCredential) &&
                 newPersonalRdpCredential.ApplyTo(itemRdp.PersonalCredentials,
                     persistedCryptoService, loggerFactory,
@@ -723,7 +723,7 @@ public static class UpdateVaultItemEndpoint
             }
 
             // Same rule as for RDP: the personal SSH credential needs only a current user.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalSshCredential.GetNotNull(out var newPersonalSshCredential) &&
                 await newPersonalSshCredential.ApplyTo(itemSsh.PersonalCredentials,
                     persistedCryptoService, loggerFactory, fileService,
@@ -780,7 +780,7 @@ public static class UpdateVaultItemEndpoint
 
             // The personal VNC credential is stored for the current user, independent of write
             // access.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalVncCredential.GetNotNull(out var newPersonalVncCredential) &&
                 newPersonalVncCredential.ApplyTo(itemVnc.PersonalCredentials,
                     persistedCryptoService, loggerFactory,
@@ -820,7 +820,7 @@ public static class UpdateVaultItemEndpoint
 
             // The personal website credential is stored for the current user, independent of write
             // access.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalWebsiteCredential.GetNotNull(out var newPersonalWebsiteCredential) &&
                 newPersonalWebsiteCredential.ApplyTo(itemWebsite.PersonalCredentials,
                     persistedCryptoService, loggerFactory,
@@ -915,7 +915,7 @@ public static class UpdateVaultItemEndpoint
             }
 
             // The personal credential for an additional app needs only a current user.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalAdditionalAppCredential.GetNotNull(out var newPersonalAdditionalAppCredential) &&
                 newPersonalAdditionalAppCredential.ApplyTo(itemAdditionalApp.PersonalCredentials,
                     persistedCryptoService, loggerFactory,
@@ -973,7 +973,7 @@ public static class UpdateVaultItemEndpoint
 
             // The personal file browser credential needs only a current user and uses the
             // asynchronous ApplyTo.
-            if (currentUserService.CurrentUser != null &&
+            if (currentUserService?.CurrentUser != null &&
                 request.NewPersonalFileBrowserCredential.GetNotNull(out var newPersonalFileBrowserCredential) &&
                 await newPersonalFileBrowserCredential.ApplyTo(itemFileBrowser.PersonalCredentials,
                     persistedCryptoService, loggerFactory, fileService,
