@@ -81,8 +81,10 @@ public record WebserverOptions
         // to https.
         try
         {
-            var _ = new Uri(publicUrl);
-            return publicUrl; // URL is valid.
+            var uri = new Uri(publicUrl);
+            if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+                return publicUrl; // URL is valid.
+            throw new UriFormatException("PublicUrl has no http or https scheme.");
         }
         catch (UriFormatException _)
         {
