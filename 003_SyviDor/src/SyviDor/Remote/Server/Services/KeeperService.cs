@@ -180,13 +180,13 @@ public class KeeperService : IKeeperService
 
         if (query.FoldersFilter != null)
         {
-            // Filter values are joined with spaces, so a folder filter and a record filter with
-            // the same values produce the same line.
-            builder.AppendJoin(' ', query.FoldersFilter).AppendLine();
+            // Filter values are joined with spaces after a label naming the filter, so a folder
+            // filter and a record filter with the same values produce different lines.
+            builder.Append("folders:").AppendJoin(' ', query.FoldersFilter).AppendLine();
         }
         if (query.RecordsFilter != null)
         {
-            builder.AppendJoin(' ', query.RecordsFilter).AppendLine();
+            builder.Append("records:").AppendJoin(' ', query.RecordsFilter).AppendLine();
         }
 
         return builder.ToString();
