@@ -51,7 +51,7 @@ public class SetupService(IOptionsMonitor<DatabaseOptions> databaseOptions,
         }
 
         // null (unknown) and false both make setup count as not completed.
-        if (await HasUsers() == false)
+        if (await HasUsers() != true)
         {
             return false;
         }
