@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using FluentFTP;
 using FluentFTP.Exceptions;
+using Rebex.IO;
 
 namespace Rebex.Net
 {
@@ -58,6 +59,28 @@ namespace Rebex.Net
         }
 
         public override Task DeleteFileAsync(string path) => Client.DeleteFile(path);
+
+        // A link is removed itself, never followed; a folder is emptied first, hidden entries included.
+        public override async Task DeleteAsync(string path, TraversalMode traversalMode)
+        {
+            var name = path.TrimEnd('/');
+            var folder = name[..(name.LastIndexOf('/') + 1)];
+            var listed = (await Client.GetListing(folder, FtpListOption.AllFiles)).FirstOrDefault(item => item.Name == name[folder.Length..]);
+            if (listed?.Type == FtpObjectType.Link)
+                await Client.DeleteFile(name);
+            else
+                await Delete(name);
+        }
+
+        async Task Delete(string directory)
+        {
+            foreach (var item in await Client.GetListing(directory, FtpListOption.AllFiles))
+                if (item.Type == FtpObjectType.Directory)
+                    await Delete(Join(directory, item.Name));
+                else
+                    await Client.DeleteFile(Join(directory, item.Name));
+            await RemoveDirectoryAsync(directory);
+        }
         public override Task DisconnectAsync() => _client?.Disconnect() ?? Task.CompletedTask;
         public override void Dispose()
         {

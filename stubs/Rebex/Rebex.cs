@@ -83,6 +83,8 @@ namespace Rebex.Net
         public abstract Task RenameAsync(string fromPath, string toPath);
         public abstract Task RemoveDirectoryAsync(string path);
         public abstract Task DeleteFileAsync(string path);
+        // Deletes the remote folder with all it holds.
+        public abstract Task DeleteAsync(string path, TraversalMode traversalMode);
         public abstract Task DisconnectAsync();
         public abstract void Dispose();
 
@@ -137,17 +139,6 @@ namespace Rebex.Net
                 var start = done;
                 await WriteAsync(file, remote, actionOnExistingFiles == ActionOnExistingFiles.OverwriteAll, bytes => Report(done = start + bytes), ct);
             }
-        }
-
-        // Deletes the remote folder with all it holds, files and subfolders first.
-        public async Task DeleteAsync(string path, TraversalMode traversalMode)
-        {
-            foreach (var child in await GetListAsync(path))
-                if (child.IsDirectory)
-                    await DeleteAsync(Join(path, child.Name), traversalMode);
-                else
-                    await DeleteFileAsync(Join(path, child.Name));
-            await RemoveDirectoryAsync(path);
         }
 
         void Report(long bytesTransferred) => TransferProgressChanged?.Invoke(this, ProgressArgs(bytesTransferred));

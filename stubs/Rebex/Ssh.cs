@@ -5,6 +5,7 @@ using System.IO;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using Renci.SshNet.Sftp;
+using Rebex.IO;
 
 namespace Rebex.Net
 {
@@ -133,7 +134,31 @@ namespace Rebex.Net
 
         public override Task RenameAsync(string fromPath, string toPath) => Client.RenameFileAsync(fromPath, toPath, CancellationToken.None);
         public override Task RemoveDirectoryAsync(string path) => Client.DeleteDirectoryAsync(path, CancellationToken.None);
-        public override Task DeleteFileAsync(string path) => Client.DeleteFileAsync(path, CancellationToken.None);
+        public override async Task DeleteFileAsync(string path) => await (await Entry(path)).DeleteAsync(CancellationToken.None);
+
+        // Entry by entry as listed, so a link is removed itself and never followed.
+        public override async Task DeleteAsync(string path, TraversalMode traversalMode) => await Delete(await Entry(path));
+
+        async Task Delete(ISftpFile entry)
+        {
+            if (entry.IsDirectory)
+                await foreach (var child in Client.ListDirectoryAsync(entry.FullName, CancellationToken.None))
+                    if (child.Name is not ("." or ".."))
+                        await Delete(child);
+            await entry.DeleteAsync(CancellationToken.None);
+        }
+
+        // The path as its folder lists it: a link is the link, not what it points to (Get would follow it).
+        async Task<ISftpFile> Entry(string path)
+        {
+            var name = path.TrimEnd('/');
+            var folder = name[..(name.LastIndexOf('/') + 1)];
+            name = name[folder.Length..];
+            await foreach (var file in Client.ListDirectoryAsync(folder.Length == 0 ? "." : folder, CancellationToken.None))
+                if (file.Name == name)
+                    return file;
+            throw new SftpPathNotFoundException($"{path} was not found.");
+        }
 
         public override Task DisconnectAsync()
         {

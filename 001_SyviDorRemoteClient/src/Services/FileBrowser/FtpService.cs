@@ -332,8 +332,7 @@ public class FtpService(ILogger<FtpService> logger, FileBrowserType fileBrowserT
     /// <exception cref="InvalidOperationException">Thrown when the service is not connected to an FTP server.</exception>
     /// <remarks>
     /// This method automatically detects whether the path refers to a directory or file
-    /// and uses the appropriate FTP DELE (file) or RMD (directory) command.
-    /// Note that directory deletion typically requires the directory to be empty.
+    /// and deletes a file, or a directory together with everything it holds.
     /// </remarks>
     public async Task DeleteAsync(string path)
     {
