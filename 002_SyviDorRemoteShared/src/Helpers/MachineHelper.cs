@@ -10,12 +10,12 @@ namespace SyviDor.Remote.Shared.Helpers
             StringBuilder builder = new StringBuilder();
             builder.AppendLine($"OS: {Environment.OSVersion.VersionString}");
             builder.AppendLine($"User: {Environment.UserName}");
-            builder.AppendLine($"Mac-Addresses: {getMacAddress()}");
+            builder.AppendLine($"Mac-Addresses: {GetMacAddresses()}");
 
             return builder.ToString();
         }
         
-        internal static string getMacAddress()
+        internal static string GetMacAddresses()
         {
             try
             {

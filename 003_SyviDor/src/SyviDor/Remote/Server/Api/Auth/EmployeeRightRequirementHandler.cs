@@ -11,9 +11,9 @@ namespace SyviDor.Remote.Server.Api.Auth;
 /// </summary>
 public class EmployeeRightRequirement : IAuthorizationRequirement
 {
-    public EmployeeRightRequirement(Expression<Func<EmployeeRights, bool>> rightSelectorSelector)
+    public EmployeeRightRequirement(Expression<Func<EmployeeRights, bool>> rightSelector)
     {
-        RightSelector = rightSelectorSelector;
+        RightSelector = rightSelector;
     }
 
     public Expression<Func<EmployeeRights, bool>> RightSelector { get; }

@@ -33,8 +33,8 @@ public static class DeleteVaultFolderEndpoint
     {
         // The two true flags are passed so the returned set holds the folder itself as well as its
         // subfolders; the folder is deleted only through this loop.
-        var childs = await session.AdvancedSql.GetAllChildFolders(vaultFolder.Id, true, true);
-        foreach (var child in childs)
+        var childFolders = await session.AdvancedSql.GetAllChildFolders(vaultFolder.Id, true, true);
+        foreach (var child in childFolders)
             session.Delete<VaultFolder>(child.Id);
 
         // Items are removed from the whole subtree, not only from the folder itself.

@@ -13,9 +13,9 @@ public static class ListCredentialsEndpoint
     [ProducesResponseType<ProblemDetails>(StatusCodes.Status400BadRequest)]
     [WolverineGet("/api/credentialsources/{id}/actions/list-credentials")]
     [Authorize]
-    public static async Task<List<CredentialSourceFolder>> GetCredentialSourceCredentials([Document(Required = true)] CredentialSource credentialSource, IEnumerable<ICredentialLoader> credentialLoader, IDocumentSession documentSession, CancellationToken token)
+    public static async Task<List<CredentialSourceFolder>> GetCredentialSourceCredentials([Document(Required = true)] CredentialSource credentialSource, IEnumerable<ICredentialLoader> credentialLoaders, IDocumentSession documentSession, CancellationToken token)
     {
-        var credential = credentialLoader.Single(f => f.CanHandle(credentialSource));
-        return await credential.GetCredentials(credentialSource, documentSession, token);
+        var credentialLoader = credentialLoaders.Single(f => f.CanHandle(credentialSource));
+        return await credentialLoader.GetCredentials(credentialSource, documentSession, token);
     }
 }

@@ -13,8 +13,8 @@ public static class UpdateCredentialEndpoint
     public static ProblemDetails? Validate(UpdateCredential request, CredentialSource credentialSource, IEnumerable<ICredentialLoader> credentialLoaders)
     {
         // Check for supported credential source type
-        var credential = credentialLoaders.SingleOrDefault(f => f.CanHandle(credentialSource));
-        if (credential is null)
+        var credentialLoader = credentialLoaders.SingleOrDefault(f => f.CanHandle(credentialSource));
+        if (credentialLoader is null)
         {
             return new ProblemDetails
             {
@@ -47,8 +47,8 @@ public static class UpdateCredentialEndpoint
     {
         try
         {     
-            var credential = credentialLoaders.Single(f => f.CanHandle(credentialSource));
-            await credential.UpdateEntry(credentialSource, request.ExternalId, request.NewName.GetNotNull(out var newName) ? newName : null, request.NewUsername.GetNotNull(out var newUsername) ? newUsername : null, request.NewPassword.GetNotNull(out var newPassword) ? newPassword : null, request.NewNotes.GetNotNull(out var newNotes) ? newNotes : null, request.NewUrl.GetNotNull(out var newUrl) ? newUrl : null, documentSession, token);
+            var credentialLoader = credentialLoaders.Single(f => f.CanHandle(credentialSource));
+            await credentialLoader.UpdateEntry(credentialSource, request.ExternalId, request.NewName.GetNotNull(out var newName) ? newName : null, request.NewUsername.GetNotNull(out var newUsername) ? newUsername : null, request.NewPassword.GetNotNull(out var newPassword) ? newPassword : null, request.NewNotes.GetNotNull(out var newNotes) ? newNotes : null, request.NewUrl.GetNotNull(out var newUrl) ? newUrl : null, documentSession, token);
 
             return TypedResults.Ok();
         }
