@@ -72,8 +72,7 @@ public class FileService : IFileService
         // The stored bytes are ciphertext and must be decrypted with the same key purpose they
         // were encrypted with.
         byte[] encryptedData = await reader.GetFieldValueAsync<byte[]>(0);
-        byte[] file = persistedCryptoService.Decrypt(encryptedData, KeyPurpose.Files);
-        return file;
+        return persistedCryptoService.Decrypt(encryptedData, KeyPurpose.Files);
     }
 
 

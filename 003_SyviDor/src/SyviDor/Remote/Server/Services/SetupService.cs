@@ -354,7 +354,7 @@ public class SetupService(IOptionsMonitor<DatabaseOptions> databaseOptions,
                                              string password,
                                              string database)
     {
-        await UpdateOptions("Database", databaseOptions.CurrentValue with
+        await UpdateOptions(DatabaseOptions.Section, databaseOptions.CurrentValue with
         {
             Host = host,
             Port = port,
@@ -366,12 +366,12 @@ public class SetupService(IOptionsMonitor<DatabaseOptions> databaseOptions,
 
     public async Task UpdateWebserverOptions(WebserverOptions webserverOptions)
     {
-        await UpdateOptions("Webserver", webserverOptions);
+        await UpdateOptions(WebserverOptions.Section, webserverOptions);
     }
 
     public async Task UpdateMasterKey(string masterKey)
     {
-        await UpdateOptions("Application", applicationOptions.CurrentValue with
+        await UpdateOptions(ApplicationOptions.Section, applicationOptions.CurrentValue with
         {
             DecryptedMasterKey = masterKey,
         });
@@ -379,12 +379,12 @@ public class SetupService(IOptionsMonitor<DatabaseOptions> databaseOptions,
 
     public async Task UpdateAdminUserOptions(SetupAdminUserOptions options)
     {
-        await UpdateOptions("SetupAdminUser", options);
+        await UpdateOptions(SetupAdminUserOptions.Section, options);
     }
 
     public async Task UpdateAuthOptions(AuthOptions options)
     {
-        await UpdateOptions("Auth", options);
+        await UpdateOptions(AuthOptions.Section, options);
     }
 
     public bool ForcedRestart { get; private set; }
@@ -585,10 +585,10 @@ public class SetupService(IOptionsMonitor<DatabaseOptions> databaseOptions,
         try
         {
             var serializerOptions = GetAppSettingsSerializerOptions();
-            string options1 = JsonSerializer.Serialize(options, serializerOptions);
+            string optionsJson = JsonSerializer.Serialize(options, serializerOptions);
             // The section is replaced whole, not merged, so any key under it that the options type
             // does not serialize is dropped from the file.
-            jsonNode[section] = JsonNode.Parse(options1, null, new());
+            jsonNode[section] = JsonNode.Parse(optionsJson, null, new());
 
             // File.CreateText truncates the file before writing; a failure after this point can
             // leave it partly written, and the error is rethrown to the caller.

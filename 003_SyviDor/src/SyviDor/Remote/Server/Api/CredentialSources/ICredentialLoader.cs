@@ -94,8 +94,7 @@ public abstract class CredentialLoader<T> : ICredentialLoader where T : Credenti
         IDocumentSession documentSession, CancellationToken token)
     {
         // The cast throws InvalidCastException when the source is not a T. Call CanHandle first.
-        var loadedFolders = await GetCredentials((T)credentialSource, documentSession, token);
-        return loadedFolders;
+        return await GetCredentials((T)credentialSource, documentSession, token);
     }
 
     public Task<CredentialSourceCredential> GetCredential(

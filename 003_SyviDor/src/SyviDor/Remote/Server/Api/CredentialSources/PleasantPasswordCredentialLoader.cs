@@ -32,8 +32,7 @@ public class PleasantPasswordCredentialLoader(
     {
         var currentUser = currentUserService.RequiredCurrentUser;
 
-        var folder = await GetCredentialsForEmployee(credentialSource, currentUser.Id, documentSession, token);
-        return folder;
+        return await GetCredentialsForEmployee(credentialSource, currentUser.Id, documentSession, token);
     }
 
     /// <summary>
@@ -135,8 +134,7 @@ public class PleasantPasswordCredentialLoader(
             ThrowIfExpired(credential);
 
             // The comment is forwarded to the server with the password request.
-            var password = await pleasantPasswordService.GetPassword(url, accessToken, Guid.Parse(externalId), comment);
-            return password;
+            return await pleasantPasswordService.GetPassword(url, accessToken, Guid.Parse(externalId), comment);
         }
         catch (PleasantPasswordServerAuthFailedException)
         {
@@ -229,8 +227,7 @@ public class PleasantPasswordCredentialLoader(
             // Missing period or digit count falls back to 30 seconds and 6 digits, with SHA-1
             // always used. A secret that is not valid Base32 throws here and is not mapped.
             var totp = new OtpNet.Totp(OtpNet.Base32Encoding.ToBytes(credential.TOTPSecret), credential.TOTPPeriod ?? 30, OtpNet.OtpHashMode.Sha1, credential.TOTPDigits ?? 6);
-            var code = totp.ComputeTotp();
-            return code;
+            return totp.ComputeTotp();
 
         }
         catch (PleasantPasswordServerAuthFailedException)

@@ -13,7 +13,6 @@ public static class GetAdditionalAppsEndpoint
     public static async Task<IReadOnlyCollection<AdditionalApp>> Get(IDocumentSession session, CancellationToken cancellationToken)
     {
         // Marten leaves soft-deleted apps out of this query by default.
-        var dataList = await session.Query<AdditionalApp>().ToListAsync(cancellationToken);
-        return dataList;
+        return await session.Query<AdditionalApp>().ToListAsync(cancellationToken);
     }
 }

@@ -20,7 +20,6 @@ public static class GetFavoriteEndpoint
     {
         // Whether the created document is saved depends on the session, because this handler does
         // not call Store.
-        var employeeFavorite = await session.GetOrCreateEmployeeFavorite(currentUserService.RequiredCurrentUser.Id);
-        return employeeFavorite;
+        return await session.GetOrCreateEmployeeFavorite(currentUserService.RequiredCurrentUser.Id);
     }
 }

@@ -11,7 +11,6 @@ public static class GetEmployeesEndpoint
     [WolverineGet("/api/employees")]
     public static async Task<IReadOnlyList<Employee>> Get(IDocumentSession session, CancellationToken cancellationToken)
     {
-        var employees = await session.Query<Employee>().ToListAsync(cancellationToken);
-        return employees;
+        return await session.Query<Employee>().ToListAsync(cancellationToken);
     }
 }

@@ -12,7 +12,6 @@ public static class GetMeEndpoint
     [WolverineGet("/api/employees/me")]
     public static async Task<Employee?> Get(ICurrentUserService currentUserService, IDocumentSession documentSession)
     {
-        var employee = await documentSession.LoadAsync<Employee>(currentUserService.RequiredCurrentUser.Id);
-        return employee;
+        return await documentSession.LoadAsync<Employee>(currentUserService.RequiredCurrentUser.Id);
     }
 }

@@ -21,7 +21,7 @@ public static class GetVaultFolderEndpoint
         return WolverineContinue.NoProblems;
     }
     [ProducesResponseType<Microsoft.AspNetCore.Mvc.ProblemDetails>(StatusCodes.Status403Forbidden)]
-    [ProducesResponseHeader(StatusCodes.Status200OK, "X-Can-Write")]
+    [ProducesResponseHeader(StatusCodes.Status200OK, CanWriteResponseHeader.Header)]
     [Authorize]
     [WolverineGet("/api/vaultfolders/{id}")]
     public static VaultFolder Get([Document(Required = true, MaybeSoftDeleted = false)] VaultFolder vaultFolder) => vaultFolder;

@@ -43,7 +43,6 @@ public static class GetVaultFoldersEndpoint
 
         // Read access on the vault does not imply access to every folder, so each folder is
         // filtered again by its own read rights.
-        var filteredFolders = await accessControlService.FilterVaultFolders(vaultFolders, RequestedPermission.Read);
-        return filteredFolders;
+        return await accessControlService.FilterVaultFolders(vaultFolders, RequestedPermission.Read);
     }
 }

@@ -40,7 +40,7 @@ public static class GetVaultItemEndpoint
     /// <returns>The existing vault item.</returns>
     [Authorize]
     [WolverineGet("/api/vaultitems/{id}")]
-    [ProducesResponseHeader(StatusCodes.Status200OK, "X-Can-Write")]
+    [ProducesResponseHeader(StatusCodes.Status200OK, CanWriteResponseHeader.Header)]
     [ProducesResponseType<ProblemDetails>(StatusCodes.Status403Forbidden)]
     public static VaultItem Get([Document(Required = true, MaybeSoftDeleted = false)] VaultItem item)
     {

@@ -40,8 +40,7 @@ public record UpdateFileBrowserCredential(
             };
             target.Add(employeeCredential);
         }
-        var modified = await this.ApplyTo(employeeCredential.Credential, persistedCryptoService, loggerFactory, fileService, keyPurpose);
-        return modified;
+        return await this.ApplyTo(employeeCredential.Credential, persistedCryptoService, loggerFactory, fileService, keyPurpose);
     }
 
     public async Task<bool> ApplyTo(FileBrowserCredential target,

@@ -18,8 +18,7 @@ public record UpdateSshCredential(UpdateValue<UpdateFile> NewPrivateKey, UpdateV
             employeeCredential = new EmployeeSshCredential { EmployeeId = currentUser.Id };
             target.Add(employeeCredential);
         }
-        var wasUpdated = await ApplyTo(employeeCredential.Credential, persistedCryptoService, loggerFactory, fileService, keyPurpose);
-        return wasUpdated;
+        return await ApplyTo(employeeCredential.Credential, persistedCryptoService, loggerFactory, fileService, keyPurpose);
     }
 
     public async Task<bool> ApplyTo(SshCredential target, IPersistedCryptoService persistedCryptoService, ILoggerFactory loggerFactory, IFileService fileService, KeyPurpose keyPurpose) {

@@ -276,7 +276,7 @@ public static class UpdateVaultItemEndpoint
                 return new ProblemDetails
                 {
                     Detail = "One or more of the access control entries are invalid",
-                    Status = (int)StatusCodes.Status400BadRequest
+                    Status = StatusCodes.Status400BadRequest
                 };
 
             // The list keeps duplicates. If the same employee appears twice, the distinct count
@@ -355,13 +355,13 @@ public static class UpdateVaultItemEndpoint
         // Personal credential changes ask only for Read, so a user with read access can still
         // store their own credential. Shared changes from a read-only user pass this check, but
         // Post ignores them because its canWrite is false.
-        var task =
+        var accessProblem =
             await accessControlService.CanAccessVaultItem(item, request.HasPersonalUpdates()
                 ? RequestedPermission.Read
                 : RequestedPermission.Write);
         // This is the last check, after all input validation, so validation errors are returned
         // before access errors.
-        if (task is { } problemDetails6)
+        if (accessProblem is { } problemDetails6)
             return problemDetails6;
 
         return WolverineContinue.NoProblems;

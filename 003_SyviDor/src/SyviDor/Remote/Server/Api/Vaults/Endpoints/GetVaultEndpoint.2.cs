@@ -24,8 +24,8 @@ public static class GetVaultEndpoint
 
     [Authorize]
     [WolverineGet("/api/vaults/{id}")]
-    [ProducesResponseHeader(200, "X-Can-Write")]
-    [ProducesResponseType<ProblemDetails>(403)]
+    [ProducesResponseHeader(StatusCodes.Status200OK, CanWriteResponseHeader.Header)]
+    [ProducesResponseType<ProblemDetails>(StatusCodes.Status403Forbidden)]
     public static Vault Get([Document(Required = true, MaybeSoftDeleted = false)] Vault vault)
     {
         return vault;

@@ -22,7 +22,7 @@ using Wolverine.Http.Marten;
 
 using AdditionalAppEntity = SyviDor.Remote.Server.Api.AdditionalApps.Entities.AdditionalApp;
 using CredentialSourceEntity = SyviDor.Remote.Server.Api.CredentialSources.Entities.CredentialSource;
-using CredentialLoaderEndpoint = SyviDor.Remote.Server.Api.CredentialSources.ICredentialLoader;
+using ICredentialLoader = SyviDor.Remote.Server.Api.CredentialSources.ICredentialLoader;
 using VaultFolderEntity = SyviDor.Remote.Server.Api.VaultFolders.Entities.VaultFolder;
 using Totp = SyviDor.Remote.Server.Api.VaultItems.Entities.Totp;
 
@@ -33,7 +33,7 @@ public class GetVaultItemCredentialsEndpoint
     private readonly ICurrentUserService _currentUserService;
     private readonly IDocumentSession _session;
     private readonly IPersistedCryptoService _persistedCryptoService;
-    private readonly IEnumerable<CredentialLoaderEndpoint> _credentialLoaders;
+    private readonly IEnumerable<ICredentialLoader> _credentialLoaders;
     private readonly IOptionsMonitor<ApplicationOptions> _applicationOptions;
     private readonly ILogger<GetVaultItemCredentials> _logger;
     private readonly IFileService _fileService;
@@ -46,7 +46,7 @@ public class GetVaultItemCredentialsEndpoint
         ICurrentUserService currentUserService,
         IDocumentSession session,
         IPersistedCryptoService persistedCryptoService,
-        IEnumerable<CredentialLoaderEndpoint> credentialLoaders,
+        IEnumerable<ICredentialLoader> credentialLoaders,
         IOptionsMonitor<ApplicationOptions> applicationOptions,
         ILogger<GetVaultItemCredentials> logger,
         IFileService fileService,
@@ -95,7 +95,7 @@ public class GetVaultItemCredentialsEndpoint
             VaultItemVnc vnc => await GetVncCredentials(vnc, allFolders, request),
             VaultItemWebsite website => await GetWebsiteCredentials(website, allFolders, request),
             VaultItemTeamViewer teamViewer => await GetTeamViewerCredentials(teamViewer, request),
-            VaultItemSupremo surpemo => await GetSupremoCredentials(surpemo, request),
+            VaultItemSupremo supremo => await GetSupremoCredentials(supremo, request),
             VaultItemAdditionalApp additionalApp => await GetAdditionalAppCredentials(additionalApp, allFolders, request),
             VaultItemFileBrowser fileBrowser => await GetFileBrowserCredentials(fileBrowser, allFolders, request),
             _ => throw new InvalidOperationException(),
@@ -214,7 +214,7 @@ public class GetVaultItemCredentialsEndpoint
 
     private async Task<VaultItemSupremoCredentials> GetSupremoCredentials(VaultItemSupremo supremo, GetVaultItemCredentials request)
     {
-        var vaultItemSurpemoCredentials = new VaultItemSupremoCredentials()
+        var vaultItemSupremoCredentials = new VaultItemSupremoCredentials()
         {
             Password = await ResolvePassword(supremo.Credential.Password, KeyPurpose.VaultItemPassword, request),
             WindowsUsername = await ResolveUsername(supremo.Credential.WindowsUsername, supremo.Credential.WindowsPassword, request),
@@ -223,9 +223,9 @@ public class GetVaultItemCredentialsEndpoint
 
         // The Supremo OTP is derived from the resolved password. If the request does not resolve
         // passwords, null is passed.
-        vaultItemSurpemoCredentials.SupremoOtp = await _supremoService.ResolveSupremoOtp(vaultItemSurpemoCredentials.Password);
+        vaultItemSupremoCredentials.SupremoOtp = await _supremoService.ResolveSupremoOtp(vaultItemSupremoCredentials.Password);
 
-        return vaultItemSurpemoCredentials;
+        return vaultItemSupremoCredentials;
     }
 
     private async Task<VaultItemAdditionalAppCredentials> GetAdditionalAppCredentials(VaultItemAdditionalApp vaultItem, IReadOnlyList<VaultFolderEntity> allFolders, GetVaultItemCredentials request)
@@ -482,8 +482,7 @@ public class GetVaultItemCredentialsEndpoint
             return null;
         }
 
-        var file = await _fileService.GetFile(fileId);
-        return file;
+        return await _fileService.GetFile(fileId);
     }
 
     private string? ResolveDomain(string? domain, GetVaultItemCredentials request)
@@ -596,7 +595,7 @@ public class GetVaultItemCredentialsEndpoint
             // 30-second steps and 6 digits. For example, with period 30, the code changes at every
             // multiple of 30 seconds since the Unix epoch.
             var secret = Base32Encoding.ToBytes(explicitSecret);
-            var period = totp?.Period ?? 30;
+            var period = totp?.Period ?? Totp.DefaultPeriod;
 
             // This switch has no fallback arm, so an algorithm value outside these three throws
             // SwitchExpressionException.
@@ -607,7 +606,7 @@ public class GetVaultItemCredentialsEndpoint
                 SyviDor.Remote.Server.Api.VaultItems.Entities.TotpAlgorithm.Sha512 => OtpHashMode.Sha512,
             };
 
-            var digits = totp?.Digits ?? 6;
+            var digits = totp?.Digits ?? Totp.DefaultDigits;
 
             var otpNetTotp = new OtpNet.Totp(secret, period, algorithm, digits);
             return otpNetTotp.ComputeTotp();
