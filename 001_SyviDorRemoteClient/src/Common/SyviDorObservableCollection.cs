@@ -188,8 +188,8 @@ public class SyviDorObservableCollection<T> : ObservableCollection<T>
 
 	private void OnItemAdded(T item)
 	{
-		if (item is INotifyPropertyChanged notificybleItem)
-			notificybleItem.PropertyChanged += ItemOnPropertyChanged;
+		if (item is INotifyPropertyChanged notifyingItem)
+			notifyingItem.PropertyChanged += ItemOnPropertyChanged;
 
 		ItemAdded?.Invoke(this, new ItemEventArgs<T>(item));
 	}
@@ -202,8 +202,8 @@ public class SyviDorObservableCollection<T> : ObservableCollection<T>
 
 	private void OnItemRemoved(T item)
 	{
-		if (item is INotifyPropertyChanged notificybleItem)
-			notificybleItem.PropertyChanged -= ItemOnPropertyChanged;
+		if (item is INotifyPropertyChanged notifyingItem)
+			notifyingItem.PropertyChanged -= ItemOnPropertyChanged;
 
 		ItemRemoved?.Invoke(this, new ItemEventArgs<T>(item));
 	}

@@ -76,11 +76,11 @@ public static class UsefulExtensions {
         unsafe {
             fixed (byte* lpKeyStatePointer = keyboardState) {
                 fixed (char* pwszBuff = unicodeBuffer) {
-                    var bytesWritens = PInvoke.ToUnicode((uint)virtualKey, scanCode, lpKeyStatePointer, pwszBuff, unicodeBuffer.Length, 0);
+                    var charsWritten = PInvoke.ToUnicode((uint)virtualKey, scanCode, lpKeyStatePointer, pwszBuff, unicodeBuffer.Length, 0);
 
-                    // bytesWritens == -1 indicates this *is* a dead key
-                    // bytesWritens == 0 indecates no translation for the given virtual key
-                    return bytesWritens switch {
+                    // charsWritten == -1 indicates this *is* a dead key
+                    // charsWritten == 0 indicates no translation for the given virtual key
+                    return charsWritten switch {
                         -1 or 0 => null,
                         _ => unicodeBuffer[0].ToString()
                     };

@@ -272,7 +272,7 @@ public class AdditionalAppViewModel : Screen
                 Enabled = new BooleanNullableUpdateValue()
                 {
                     HasValue = true,
-                    Value = (bool?)PortEnabled
+                    Value = PortEnabled
                 },
                 CustomName = new StringUpdateValue()
                 {
@@ -285,7 +285,7 @@ public class AdditionalAppViewModel : Screen
                 Enabled = new BooleanNullableUpdateValue()
                 {
                     HasValue = true,
-                    Value = (bool?)DomainEnabled
+                    Value = DomainEnabled
                 },
                 CustomName = new StringUpdateValue()
                 {
@@ -298,7 +298,7 @@ public class AdditionalAppViewModel : Screen
                 Enabled = new BooleanNullableUpdateValue()
                 {
                     HasValue = true,
-                    Value = (bool?)UsernameEnabled
+                    Value = UsernameEnabled
                 },
                 CustomName = new StringUpdateValue()
                 {
@@ -311,7 +311,7 @@ public class AdditionalAppViewModel : Screen
                 Enabled = new BooleanNullableUpdateValue()
                 {
                     HasValue = true,
-                    Value = (bool?)PasswordEnabled
+                    Value = PasswordEnabled
                 },
                 CustomName = new StringUpdateValue()
                 {

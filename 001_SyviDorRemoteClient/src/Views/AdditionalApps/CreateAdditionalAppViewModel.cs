@@ -33,7 +33,7 @@ public class CreateAdditionalAppViewModel : Screen
         _commandFactory = commandFactory;
 
         DisplayName = Texts.CreateAdditionalAppView_Title;
-        SaveCommand = (Command)_commandFactory.Create(Save, CanSave).HandleExceptions();
+        SaveCommand = _commandFactory.Create(Save, CanSave).HandleExceptions();
     }
 
     [Required(ErrorMessageResourceType = typeof(Texts), ErrorMessageResourceName = "Validation_IsRequired")]

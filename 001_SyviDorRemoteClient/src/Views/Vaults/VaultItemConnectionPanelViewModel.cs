@@ -99,16 +99,16 @@ public abstract class VaultItemConnectionPanelViewModel : PanelViewModel, IPreve
         {
             // Lists everyone connected to this vault item, minus the current user, so users are
             // not warned about their own sessions.
-            var connectedEmployeees = (await _activeConnectionsHubClient.GetConnectedEmployees(GetVaultItem()?.Id))
+            var connectedEmployees = (await _activeConnectionsHubClient.GetConnectedEmployees(GetVaultItem()?.Id))
                 .Where(e => e.Id != _apiClient.CurrentUser?.Id).ToList();
-            if(connectedEmployeees.Count > 0)
+            if(connectedEmployees.Count > 0)
             {
                 // The message lists the colleagues one per line as "first last". A result of 1
                 // closes the panel through TryCloseMe; any other result lets initialization finish
                 // normally.
                 if(await _dialogService.ShowMessageBox(
                       Texts.VaultItemConnectionPanelViewModel_AlreadyConnected_Title,
-                      Texts.VaultItemConnectionPanelViewModel_AlreadyConnected_Message.Format(GetVaultItem()?.Name, string.Join(Environment.NewLine, connectedEmployeees.Select(f => f.FirstName + " " + f.LastName))),
+                      Texts.VaultItemConnectionPanelViewModel_AlreadyConnected_Message.Format(GetVaultItem()?.Name, string.Join(Environment.NewLine, connectedEmployees.Select(f => f.FirstName + " " + f.LastName))),
                       MessageBoxImage.Warning, Texts.VaultItemConnectionPanelViewModel_AlreadyConnected_ConnectAnyway, Texts.VaultItemConnectionPanelViewModel_AlreadyConnected_No) == 1)
                     await TryCloseMe();
             }
