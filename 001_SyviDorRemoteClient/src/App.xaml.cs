@@ -191,7 +191,7 @@ public partial class App
                 services.AddSingleton(Dispatcher.CurrentDispatcher);
 
                 services.AddOptions<ApplicationOptions>()
-                    .BindConfiguration("Application")
+                    .BindConfiguration(ApplicationOptions.Section)
                     .PostConfigure(o =>
                     {
                         o.ApplicationName = "SyviDor Easy Connect";
@@ -202,13 +202,13 @@ public partial class App
                     });
 
                 services.AddOptions<ApiOptions>()
-                    .BindConfiguration("Api");
+                    .BindConfiguration(ApiOptions.Section);
 
                 services.AddOptions<UserExperienceOptions>()
-                    .BindConfiguration("UserExperience");
+                    .BindConfiguration(UserExperienceOptions.Section);
 
                 services.AddOptions<RdpOptions>()
-                    .BindConfiguration("Rdp");
+                    .BindConfiguration(RdpOptions.Section);
 
                 services.AddOptions<TelemetryServiceOptions>()
                     .Configure(o =>

@@ -159,7 +159,7 @@ public class SaveWindowPlacement : Behavior<Window>
     /// that is not a FrameworkElement, or that has no DataContext, yields null and disables both
     /// loading and saving.
     /// </summary>
-    private string? GetWindowName() => (AssociatedObject as Window)?.Content is FrameworkElement fe
+    private string? GetWindowName() => AssociatedObject?.Content is FrameworkElement fe
         ? fe.DataContext?.GetType().Name
         : null;
 }

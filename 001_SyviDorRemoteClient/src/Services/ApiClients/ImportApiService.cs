@@ -257,9 +257,9 @@ public class ImportApiService(IApiClient client) : IImportApiService
             };
         }
 
-        // The cast and empty property pattern bind password only when Value is non-null. A wrapper
+        // The empty property pattern binds password only when Value is non-null. A wrapper
         // created just above has a null Value, so the method returns there.
-        if (((UpdatePassword?)rdpCredential.NewPassword.Value) is not { } password)
+        if (rdpCredential.NewPassword.Value is not { } password)
         {
             return;
         }
@@ -308,7 +308,7 @@ public class ImportApiService(IApiClient client) : IImportApiService
             };
         }
 
-        if (((UpdatePassword?)sshCredential.NewPassword.Value) is not { } password)
+        if (sshCredential.NewPassword.Value is not { } password)
         {
             return;
         }
@@ -353,7 +353,7 @@ public class ImportApiService(IApiClient client) : IImportApiService
             };
         }
 
-        if (((UpdatePassword?)websiteCredential.NewPassword.Value) is not { } password)
+        if (websiteCredential.NewPassword.Value is not { } password)
         {
             return;
         }

@@ -203,7 +203,7 @@ public class UserExperienceService : IUserExperienceService
     {
         try
         {
-            await _optionsService.UpdateOptions("UserExperience", options);
+            await _optionsService.UpdateOptions(UserExperienceOptions.Section, options);
         }
         catch (Exception e)
         {

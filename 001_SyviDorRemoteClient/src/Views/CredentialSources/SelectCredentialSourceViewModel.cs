@@ -42,10 +42,10 @@ public partial class SelectCredentialSourceViewModel : Screen
         DisplayName = Texts.SelectCredentialSourceView_Title;
         // Every other member reaches the current source only through CredentialSources.ActiveItem.
         CredentialSources = Groups.Add<CredentialsViewModel>("CredentialSources", GroupActivation.SingleActive);
-        RefreshCommand = (Command)commandFactory.Create(Refresh).HandleExceptions();
+        RefreshCommand = commandFactory.Create(Refresh).HandleExceptions();
         // Login is offered only while the active source is a password server.
-        PleasantPasswordServerLoginCommand = (Command)commandFactory.Create(PleasantPasswordServerLogin, CanPleasantPasswordServerLogin).HandleExceptions();
-        OkCommand = (Command)commandFactory.Create(Ok, CanOk).HandleExceptions();
+        PleasantPasswordServerLoginCommand = commandFactory.Create(PleasantPasswordServerLogin, CanPleasantPasswordServerLogin).HandleExceptions();
+        OkCommand = commandFactory.Create(Ok, CanOk).HandleExceptions();
     }
 
     /// <summary>

@@ -136,7 +136,7 @@ public class SettingsViewModel : Screen
 
         // The record copy keeps every application option this dialog does not edit, such as
         // ApplicationName.
-        await _optionsService.UpdateOptions("Application", _applicationOptions.CurrentValue with
+        await _optionsService.UpdateOptions(ApplicationOptions.Section, _applicationOptions.CurrentValue with
         {
             Theme = Theme,
             Language = Language,
@@ -146,7 +146,7 @@ public class SettingsViewModel : Screen
 
         // A drive letter that was saved but is absent now, for example a removed USB drive, is not
         // carried over, because the list is rebuilt from AvailableDrives.
-        await _optionsService.UpdateOptions("Rdp", _rdpOptions.CurrentValue with
+        await _optionsService.UpdateOptions(RdpOptions.Section, _rdpOptions.CurrentValue with
         {
             UseSpecificDrives = UseSpecificDrives,
             SelectedDrives = [.. AvailableDrives.Where(d => d.IsSelected).Select(d => d.DriveLetter)]

@@ -200,7 +200,7 @@ namespace SyviDor.Remote.Client.Views.Vaults
                         case FolderTreeItemViewModel targetFolderVm:
                             // parentVm is the target folder's own parent, so dropping a folder on
                             // a folder puts it beside the target, not inside it.
-                            parentVm = targetFolderVm.Parent as VaultTreeItemViewModel ?? (TreeItemViewModel)targetFolderVm.Parent!;
+                            parentVm = targetFolderVm.Parent!;
                             switch (sourceRecord)
                             {
                                 case FolderTreeItemViewModel sourceFolderVm:

@@ -50,7 +50,7 @@ public class DashboardPanelViewModel : PanelViewModel
 		// The dashboard cannot be closed, so OnCloseAsync stopping the timer is not triggered by
 		// the user.
 		AllowClose = false;
-		ActivatePanelCommand = (Command<PanelViewModel>)_commandFactory.Create<PanelViewModel>(this.ActivatePanel);
+		ActivatePanelCommand = _commandFactory.Create<PanelViewModel>(this.ActivatePanel);
 		Groups.AddItemWithoutActivation(ConnectionPreview = viewModelFactory.CreateConnectionPreviewViewModel());
 	}
 

@@ -103,8 +103,7 @@ namespace SyviDor.Remote.Client.Views.Vaults.VaultItemProperties.Pages
                 // returned as the single summary value. A null item Id throws ApiClientException,
                 // which the catch logs before reporting 0.
                 var response = await _sessionLogApiService.GetSessionLogs(vaultItemId, null, 1, 0);
-                var takeCount = response.Item2;
-                return [takeCount];
+                return [response.Item2];
             }
             catch (Exception ex)
             {
