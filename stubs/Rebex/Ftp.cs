@@ -63,13 +63,12 @@ namespace Rebex.Net
         // A link is removed itself, never followed; a folder is emptied first, hidden entries included.
         public override async Task DeleteAsync(string path, TraversalMode traversalMode)
         {
-            var name = path.TrimEnd('/');
-            var folder = name[..(name.LastIndexOf('/') + 1)];
-            var listed = (await Client.GetListing(folder, FtpListOption.AllFiles)).FirstOrDefault(item => item.Name == name[folder.Length..]);
+            var (folder, name) = Split(path);
+            var listed = (await Client.GetListing(folder, FtpListOption.AllFiles)).FirstOrDefault(item => item.Name == name);
             if (listed?.Type == FtpObjectType.Link)
-                await Client.DeleteFile(name);
+                await Client.DeleteFile(folder + name);
             else
-                await Delete(name);
+                await Delete(folder + name);
         }
 
         async Task Delete(string directory)

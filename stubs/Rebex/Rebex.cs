@@ -144,6 +144,14 @@ namespace Rebex.Net
         void Report(long bytesTransferred) => TransferProgressChanged?.Invoke(this, ProgressArgs(bytesTransferred));
 
         protected static string Join(string directory, string name) => directory.Length == 0 ? name : directory.TrimEnd('/') + "/" + name;
+
+        // "a/b/" gives ("a/", "b"); a name without a folder gives an empty folder.
+        protected static (string Folder, string Name) Split(string path)
+        {
+            var trimmed = path.TrimEnd('/');
+            var folder = trimmed[..(trimmed.LastIndexOf('/') + 1)];
+            return (folder, trimmed[folder.Length..]);
+        }
     }
 
     // Hands progress on at once, on the transferring thread (System.Progress<T> posts it elsewhere).

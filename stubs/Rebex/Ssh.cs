@@ -151,9 +151,7 @@ namespace Rebex.Net
         // The path as its folder lists it: a link is the link, not what it points to (Get would follow it).
         async Task<ISftpFile> Entry(string path)
         {
-            var name = path.TrimEnd('/');
-            var folder = name[..(name.LastIndexOf('/') + 1)];
-            name = name[folder.Length..];
+            var (folder, name) = Split(path);
             await foreach (var file in Client.ListDirectoryAsync(folder.Length == 0 ? "." : folder, CancellationToken.None))
                 if (file.Name == name)
                     return file;
