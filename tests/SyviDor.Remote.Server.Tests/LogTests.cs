@@ -47,6 +47,9 @@ public class LogTests(ServerFixture server)
         Assert.Equal(HttpStatusCode.BadRequest, (await client.Call("POST", "/api/sessionlogs", new { vaultItemId = "no-such-id" })).Status);
         Assert.Equal(HttpStatusCode.BadRequest, (await client.Call("GET", "/api/sessionlogs?vaultItemId=no-such-id")).Status);
         Assert.Empty((await client.Call("GET", "/api/sessionlogs")).Body.EnumerateArray());
+        // Without an item, only the caller's own logs are listed.
+        Assert.Equal(HttpStatusCode.Forbidden, (await client.Call("GET", "/api/sessionlogs?employeeId=another-employee")).Status);
+        Assert.Equal(HttpStatusCode.OK, (await client.Call("GET", $"/api/sessionlogs?employeeId={await EmployeeTests.MyId(client)}")).Status);
     }
 
     [Fact]

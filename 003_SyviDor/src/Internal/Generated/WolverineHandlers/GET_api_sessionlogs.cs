@@ -51,7 +51,7 @@ namespace Internal.Generated.WolverineHandlers
                 System.Int32.TryParse(pageSize_raw, System.Globalization.CultureInfo.InvariantCulture, out pageSize);
             }
 
-            var problemDetails = await global::SyviDor.Remote.Server.Api.SessionLogs.Endpoints.GetSessionLogsEndpoint.Validate(vaultItemId, documentSession, accessControlService, httpContext.RequestAborted).ConfigureAwait(false);
+            var problemDetails = await global::SyviDor.Remote.Server.Api.SessionLogs.Endpoints.GetSessionLogsEndpoint.Validate(vaultItemId, employeeId, documentSession, accessControlService, _currentUserService, httpContext.RequestAborted).ConfigureAwait(false);
             if (!ReferenceEquals(problemDetails, Wolverine.Http.WolverineContinue.NoProblems))
             {
                 await WriteProblems(problemDetails, httpContext).ConfigureAwait(false);

@@ -12,15 +12,17 @@ public sealed class POST_api_sessionlogs_id : Wolverine.Http.HttpHandler
     private readonly Wolverine.Runtime.IWolverineRuntime _wolverineRuntime;
 
     private readonly System.TimeProvider _timeProvider;
+    private readonly SyviDor.Remote.Server.Api.Auth.ICurrentUserService _currentUserService;
 
     private readonly Microsoft.Extensions.Options.IOptionsMonitor<SyviDor.Remote.Server.Options.ApplicationOptions> _optionsMonitor;
 
-    public POST_api_sessionlogs_id(Wolverine.Http.WolverineHttpOptions wolverineHttpOptions, Wolverine.Marten.Publishing.OutboxedSessionFactory outboxedSessionFactory, Wolverine.Runtime.IWolverineRuntime wolverineRuntime, System.TimeProvider timeProvider, Microsoft.Extensions.Options.IOptionsMonitor<SyviDor.Remote.Server.Options.ApplicationOptions> optionsMonitor) : base(wolverineHttpOptions)
+    public POST_api_sessionlogs_id(Wolverine.Http.WolverineHttpOptions wolverineHttpOptions, Wolverine.Marten.Publishing.OutboxedSessionFactory outboxedSessionFactory, Wolverine.Runtime.IWolverineRuntime wolverineRuntime, System.TimeProvider timeProvider, SyviDor.Remote.Server.Api.Auth.ICurrentUserService currentUserService, Microsoft.Extensions.Options.IOptionsMonitor<SyviDor.Remote.Server.Options.ApplicationOptions> optionsMonitor) : base(wolverineHttpOptions)
     {
         _wolverineHttpOptions = wolverineHttpOptions;
         _outboxedSessionFactory = outboxedSessionFactory;
         _wolverineRuntime = wolverineRuntime;
         _timeProvider = timeProvider;
+        _currentUserService = currentUserService;
         _optionsMonitor = optionsMonitor;
     }
 
@@ -59,7 +61,7 @@ public sealed class POST_api_sessionlogs_id : Wolverine.Http.HttpHandler
 
             // Validate
             var problemDetails = SyviDor.Remote.Server.Api.SessionLogs.Endpoints.UpdateSessionLogEndpoint.Load(
-                request,sessionLog
+                request,sessionLog,_currentUserService
             );
 
             // Evaluate whether or not the execution should be stopped based on the ProblemDetails value

@@ -1,4 +1,5 @@
 using Marten;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Wolverine.Http;
 using SyviDor.Remote.Server.Api.AdditionalApps.Entities;
@@ -9,6 +10,7 @@ public static class DeleteAdditionalAppEndpoint
 {
     [Microsoft.AspNetCore.Mvc.ProducesResponseType(200)]
     [Microsoft.AspNetCore.Mvc.ProducesResponseType(404)]
+    [Authorize(Policy = "AdditionalAppManagement")]
     [WolverineDelete("/api/additionalapps/{id}")]
     public static void Delete(
         [Wolverine.Http.Marten.Document("id")] AdditionalApp? entity,

@@ -1,3 +1,4 @@
+using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Common;
 using SyviDor.Remote.Server.Services;
 using SyviDor.Remote.Server.Api.SessionLogs.Entities;
@@ -11,8 +12,14 @@ namespace SyviDor.Remote.Server.Api.SessionLogs.Endpoints;
 
 public static class GetSessionLogsEndpoint
 {
-    public static async Task<ProblemDetails> Validate(string? vaultItemId, IDocumentSession session, IAccessControlService accessControlService, CancellationToken cancellationToken)
+    public static async Task<ProblemDetails> Validate(string? vaultItemId, string? employeeId, IDocumentSession session, IAccessControlService accessControlService, ICurrentUserService currentUserService, CancellationToken cancellationToken)
     {
+        // Without an item, whose read access is checked below, only the caller's own logs are listed.
+        if (vaultItemId == null && employeeId != null && employeeId != currentUserService.RequiredCurrentUser.Id)
+        {
+            return new(){ Detail = "Session logs of another employee are listed only by vault item.", Status = 403 };
+        }
+
         if (vaultItemId != null)
         {
             var vaultItem = await session.LoadAsync<VaultItem>(vaultItemId, cancellationToken);

@@ -1,3 +1,4 @@
+using SyviDor.Remote.Server.Api.Auth;
 using SyviDor.Remote.Server.Api.SessionLogs.Entities;
 using Marten;
 using Microsoft.AspNetCore.Authorization;
@@ -9,8 +10,13 @@ namespace SyviDor.Remote.Server.Api.SessionLogs.Endpoints;
 
 public static class UpdateSessionLogEndpoint
 {
-    public static ProblemDetails Load(UpdateSessionLog request, SessionLog sessionLog)
+    public static ProblemDetails Load(UpdateSessionLog request, SessionLog sessionLog, ICurrentUserService currentUserService)
     {
+        if (sessionLog.EmployeeId != currentUserService.RequiredCurrentUser.Id)
+        {
+            return new(){ Detail = "Only the employee who started the session can update its log.", Status = 403 };
+        }
+
         if (request.SetEndedAt.GetNotNull(out var setEndedAt) && setEndedAt == true)
         {
             if (sessionLog.EndedAt != null)
