@@ -73,9 +73,11 @@ public class ActiveConnectionsHubClient : IActiveConnectionsHubClient, IDisposab
         _messenger.Send(new ActiveConnectionsStateChangedMessage());
 
         // With no URL or no signed-in user, the client stays disconnected with empty state until a
-        // credentials change or a later tick.
+        // credentials change or a later tick. The URL seen is kept, so a URL that comes back later
+        // counts as changed.
         if (_apiClient.BaseUrl == null || _apiClient.CurrentUser == null)
         {
+            _baseUrl = _apiClient.BaseUrl;
             return;
         }
 

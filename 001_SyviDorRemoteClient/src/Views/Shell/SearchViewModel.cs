@@ -166,7 +166,7 @@ public class SearchViewModel : Screen
 
         // Each branch clears the search only after its ids are checked, so a result missing a
         // needed id leaves the text and popup as they were.
-        if (parameter == SearchAction.Open)
+        if (parameter is SearchAction.Open or SearchAction.Default)
         {
             if (item?.Type == SearchItemType.Vault && item.VaultId is not null)
             {
