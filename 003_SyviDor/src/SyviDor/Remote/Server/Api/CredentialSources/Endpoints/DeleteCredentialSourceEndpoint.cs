@@ -1,4 +1,5 @@
 using Marten;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Wolverine.Http;
 using SyviDor.Remote.Server.Api.CredentialSources.Entities;
@@ -9,6 +10,7 @@ public static class DeleteCredentialSourceEndpoint
 {
     [Microsoft.AspNetCore.Mvc.ProducesResponseType(200)]
     [Microsoft.AspNetCore.Mvc.ProducesResponseType(404)]
+    [Authorize(Policy = "CredentialSources")]
     [WolverineDelete("/api/credentialsources/{id}")]
     public static void Delete(
         [Microsoft.AspNetCore.Mvc.FromRoute(Name = "Id")] CredentialSource? entity,
